@@ -1,0 +1,138 @@
+using System;
+using System.ComponentModel;
+using System.Collections.Generic;
+
+namespace Pelteza.Storage  {
+    public class PasswordInfo {
+        
+        /// <summary>
+        /// This is set directly, so the attribute switching in the ConfirmPassword setter first
+        /// runs when that property is assigned.
+        /// </summary>
+        private DateTime _createDate = DateTime.Now;
+        private string _confirmPassword = "";
+        private string _resource = "-";
+        private string _id = "-";
+        private string _phrase = "-";
+        private string _question = "-";
+        private string _answer = "-";
+        private string _comment = "-";
+        private string _group = "None";
+
+        
+        [Category("Resource Data"), Description("Resource name or URL"), ReadOnly(false), DisplayName("Resource (URL)")]
+        public string Resource
+        {
+            get { return _resource; }
+            set { _resource = value; }
+        }
+
+        [Category("Resource Data"), Description("Resource Identifier"), ReadOnly(false), DisplayName("Identifiier")]
+        public string Id
+        {
+            get { return _id; }
+            set { _id = value; }
+        }
+
+        /// <summary>
+        /// Auto-property, so it starts as null, unlike the "-" placeholders of the other fields.
+        /// PasswordMode can switch its masking.
+        /// </summary>
+        [Category("Password"), Description("Password"), ReadOnly(false), DisplayName("Password"), PasswordPropertyText(true)]
+        public string Password
+{ get; set; }
+
+        [Category("Password"), Description("Confirm password"), ReadOnly(false), DisplayName("Password confirm"), PasswordPropertyText(true)]
+        public string ConfirmPassword
+        {
+            get { return _confirmPassword; }
+            set { 
+                _confirmPassword = value;
+                // Rewrites private fields of the attribute objects by name through reflection. If
+                // a field name is not found, GetField returns null and SetValue throws. The
+                // attributes belong to the type's cached descriptors, so the change applies to
+                // every PasswordInfo shown afterwards.
+                PropertyDescriptor isConfirm = TypeDescriptor.GetProperties(GetType())["ConfirmPassword"];
+
+                ReadOnlyAttribute roIsReadonly = (ReadOnlyAttribute)isConfirm.Attributes[typeof(ReadOnlyAttribute)];
+                PasswordPropertyTextAttribute roIsPassword = (PasswordPropertyTextAttribute)isConfirm.Attributes[typeof(PasswordPropertyTextAttribute)];
+
+                System.Reflection.FieldInfo fieldInfo = roIsReadonly.GetType().GetField("isReadOnly", System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Instance);
+                System.Reflection.FieldInfo fieldInfo1 = roIsPassword.GetType().GetField("_password", System.Reflection.BindingFlags.NonPublic| System.Reflection.BindingFlags.Instance);
+
+                // "-" makes the field read-only and unmasked; any other value, such as "abc",
+                // makes it editable and masked.
+                fieldInfo.SetValue(roIsReadonly, (_confirmPassword== "-"?true:false));
+                fieldInfo1.SetValue(roIsPassword, (_confirmPassword != "-"? true : false));
+              }
+        }
+
+        [Category("Identification Data"), Description("Check phrase"), ReadOnly(false), DisplayName("Check phrase")]
+        public string Phrase
+        {
+            get { return _phrase; }
+            set { _phrase = value; }
+        }
+
+        [Category("Identification Data"), Description("Control question"), ReadOnly(false), DisplayName("Control question")]
+        public string Question
+        {
+            get { return _question; }
+            set { _question = value; }
+        }
+
+        [Category("Identification Data"), Description("Control answer"), ReadOnly(false), DisplayName("Control Answer")]
+        public string Answer
+        {
+            get { return _answer; }
+            set { _answer = value; }
+        }
+
+        [Category("Record Data"), Description("Comment"), ReadOnly(false), DisplayName("Comment")]
+        public string Comment
+        {
+            get { return _comment; }
+            set { _comment = value; }
+        }
+
+        [Category("Record Data"), Description("Create date"), ReadOnly(true), DisplayName("Create Date")]
+        public DateTime CreateDate
+        { 
+            get { return _createDate; }
+            set { _createDate = value;}
+        }
+
+        [Category("Record Data"), Description("Password group"), ReadOnly(false), DisplayName("Group Name")]
+        public string Group
+        {
+            get { return _group; }
+            set { _group = value; }
+        }
+
+        /// <summary>
+        /// Write-only; the list is stored in a static converter field that all instances share.
+        /// </summary>
+        [Browsable(false)]
+        public List<string> PasswordGroups
+        {
+            set { PasswordGroupListConverter.value = value; }
+        }
+
+
+        /// <summary>
+        /// Write-only switch: true masks Password in the grid and false shows it as plain text. It
+        /// works for all instances, through the same reflection as ConfirmPassword.
+        /// </summary>
+        [Browsable(false), ReadOnly(true)]
+        public bool PasswordMode
+        {
+            set
+            {
+                PropertyDescriptor PwdField = TypeDescriptor.GetProperties(GetType())["Password"];
+                PasswordPropertyTextAttribute roIsPassword = (PasswordPropertyTextAttribute)PwdField.Attributes[typeof(PasswordPropertyTextAttribute)];
+                System.Reflection.FieldInfo fieldInfo1 = roIsPassword.GetType().GetField("_password", System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Instance);
+                fieldInfo1.SetValue(roIsPassword, value);
+            }
+        }
+    }
+}
