@@ -225,9 +225,9 @@ namespace Pelteza.Certificates.Helper
                 {
                   try
                   {
-                      certificate = new X509Certificate2();
-                      // Exportable lets CertificateChangePassword re-export the key later.
-                      certificate.Import(fileName, _password, X509KeyStorageFlags.Exportable);
+                      // Exportable lets CertificateChangePassword re-export the key later. The
+                      // constructor, unlike Import, also works where certificates are immutable (Mono).
+                      certificate = new X509Certificate2(fileName, _password, X509KeyStorageFlags.Exportable);
                   }
                   catch (Exception ex)
                   {
@@ -240,8 +240,7 @@ namespace Pelteza.Certificates.Helper
             {
                 try
                 {
-                    certificate = new X509Certificate2();
-                    certificate.Import(fileName);
+                    certificate = new X509Certificate2(fileName);
                 }
                 catch (Exception ex)
                 {
@@ -481,7 +480,7 @@ namespace Pelteza.Certificates.Helper
                 throw new ArgumentNullException(Resources.ERROR_CER_EMPTY);
             }
             string msgBody = "";
-            MAPI mapi = new MAPI();
+            Pelteza.MAPI.Helper.MAPI mapi = new Pelteza.MAPI.Helper.MAPI();
             msgBody = Resources.SendCertificates;
             try
             {

@@ -102,8 +102,9 @@ namespace Pelteza.Certificates.Helper
                     permission.Assert();
                     X509Store store = new X509Store(StoreName.My, StoreLocation.CurrentUser);
                     // MaxAllowed opens with the highest access the current account is granted, so
-                    // a read-only store fails at Add, not at Open.
-                    store.Open(OpenFlags.MaxAllowed);
+                    // a read-only store fails at Add, not at Open. ReadWrite is asked for too, since
+                    // Mono opens a store read-only unless that flag is set.
+                    store.Open(OpenFlags.ReadWrite | OpenFlags.MaxAllowed);
                     store.Add(certificate);
                     store.Close();
                 }
@@ -139,7 +140,7 @@ namespace Pelteza.Certificates.Helper
                     permission.Flags = StorePermissionFlags.AddToStore;
                     permission.Assert();
                     X509Store store = new X509Store(StoreName.My, StoreLocation.CurrentUser);
-                    store.Open(OpenFlags.MaxAllowed);
+                    store.Open(OpenFlags.ReadWrite | OpenFlags.MaxAllowed);
                     store.Add(certificate);
                     store.Close();
                 }
@@ -194,7 +195,7 @@ namespace Pelteza.Certificates.Helper
                     permission.Flags = StorePermissionFlags.AddToStore;
                     permission.Assert();
                     X509Store store = new X509Store(StoreName.AddressBook, StoreLocation.CurrentUser);
-                    store.Open(OpenFlags.MaxAllowed);
+                    store.Open(OpenFlags.ReadWrite | OpenFlags.MaxAllowed);
                     store.Add(certificate);
                     store.Close();
                 }
@@ -227,7 +228,7 @@ namespace Pelteza.Certificates.Helper
                     permission.Flags = StorePermissionFlags.AddToStore;
                     permission.Assert();
                     X509Store store = new X509Store(StoreName.AddressBook, StoreLocation.CurrentUser);
-                    store.Open(OpenFlags.MaxAllowed);
+                    store.Open(OpenFlags.ReadWrite | OpenFlags.MaxAllowed);
                     store.Add(certificate);
                     store.Close();
                 }
@@ -280,7 +281,7 @@ namespace Pelteza.Certificates.Helper
                     permission.Flags = StorePermissionFlags.RemoveFromStore;
                     permission.Assert();
                     X509Store store = new X509Store(StoreName.My, StoreLocation.CurrentUser);
-                    store.Open(OpenFlags.MaxAllowed);
+                    store.Open(OpenFlags.ReadWrite | OpenFlags.MaxAllowed);
                     // Remove matches the stored entry equal to the argument. The serial check
                     // above does not by itself ensure an identical certificate was present.
                     store.Remove(certificate);
@@ -307,7 +308,7 @@ namespace Pelteza.Certificates.Helper
                     permission.Flags = StorePermissionFlags.RemoveFromStore;
                     permission.Assert();
                     X509Store store = new X509Store(StoreName.My, StoreLocation.CurrentUser);
-                    store.Open(OpenFlags.MaxAllowed);
+                    store.Open(OpenFlags.ReadWrite | OpenFlags.MaxAllowed);
                     store.Remove(certificate);
                     store.Close();
                 }
@@ -349,7 +350,7 @@ namespace Pelteza.Certificates.Helper
                     permission.Flags = StorePermissionFlags.RemoveFromStore;
                     permission.Assert();
                     X509Store store = new X509Store(StoreName.AddressBook, StoreLocation.CurrentUser);
-                    store.Open(OpenFlags.MaxAllowed);
+                    store.Open(OpenFlags.ReadWrite | OpenFlags.MaxAllowed);
                     store.Remove(certificate);
                     store.Close();
                 }
@@ -378,7 +379,7 @@ namespace Pelteza.Certificates.Helper
                     permission.Flags = StorePermissionFlags.RemoveFromStore;
                     permission.Assert();
                     X509Store store = new X509Store(StoreName.AddressBook, StoreLocation.CurrentUser);
-                    store.Open(OpenFlags.MaxAllowed);
+                    store.Open(OpenFlags.ReadWrite | OpenFlags.MaxAllowed);
                     store.Remove(certificate);
                     store.Close();
                 }

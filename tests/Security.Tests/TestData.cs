@@ -1,0 +1,92 @@
+using System;
+using System.IO;
+using System.Linq;
+using System.Security;
+using System.Security.Cryptography.X509Certificates;
+using System.Windows.Forms;
+using Pelteza.Certificates.Helper;
+using Xunit;
+
+// Windows Forms under Mono wants one UI thread.
+[assembly: CollectionBehavior(DisableTestParallelization = true)]
+
+namespace Security.Tests
+{
+    /// <summary>
+    /// Test certificates (made once, see README), temporary folders and a user's answers to the
+    /// program's dialogs.
+    /// </summary>
+    internal static class TestData
+    {
+        public const string PfxPassword = "pfxpass";
+
+        public static string File(string name)
+        {
+            return Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "data", name);
+        }
+
+        public static X509Certificate2 Certificate(string name)
+        {
+            return name.EndsWith(".pfx")
+                ? new X509Certificate2(File(name), PfxPassword, X509KeyStorageFlags.Exportable)
+                : new X509Certificate2(File(name));
+        }
+
+        public static SecureString Secure(string text)
+        {
+            SecureString secure = new SecureString();
+            foreach (char c in text) secure.AppendChar(c);
+            return secure;
+        }
+
+        public static string NewFolder()
+        {
+            string folder = Path.Combine(Path.GetTempPath(), "security-tests-" + Guid.NewGuid().ToString("N"));
+            Directory.CreateDirectory(folder);
+            return folder;
+        }
+
+        /// <summary>
+        /// Mono's user stores exist once their folders do.
+        /// </summary>
+        public static void EnsureStores()
+        {
+            foreach (string name in new[] { "My", "AddressBook" })
+            {
+                Directory.CreateDirectory(Path.Combine(Environment.GetFolderPath(Environment.SpecialFolder.ApplicationData), ".mono", "certs", name));
+            }
+        }
+
+        /// <summary>
+        /// When the next passwordForm opens, types the password (and its confirmation) and presses
+        /// OK, or Cancel when password is null. Returns the timer, which stops once it answered.
+        /// </summary>
+        public static Timer AnswerPassword(string password)
+        {
+            return Answer<passwordForm>(form =>
+            {
+                form.Controls["txtPassword"].Text = password ?? "";
+                form.Controls["txtConfirm"].Text = password ?? "";
+                ((Button)form.Controls[password == null ? "btnCancel" : "btnOK"]).PerformClick();
+            });
+        }
+
+        /// <summary>
+        /// When a form of type T opens, acts on it as a user would.
+        /// </summary>
+        public static Timer Answer<T>(Action<T> act) where T : Form
+        {
+            Timer timer = new Timer();
+            timer.Interval = 50;
+            timer.Tick += (s, e) =>
+            {
+                T form = Application.OpenForms.OfType<T>().FirstOrDefault(f => f.Visible);
+                if (form == null) return;
+                timer.Stop();
+                act(form);
+            };
+            timer.Start();
+            return timer;
+        }
+    }
+}
