@@ -109,6 +109,7 @@ namespace Pelteza.Storage
         }
 
         [DisplayName("Group name"),ReadOnly(false), Description("Certificate group"),Category("Record's Data"),DefaultValue("")]
+        [TypeConverter(typeof(CertificateGroupListConverter))]
         public string Group
         {
             get { return _group; }

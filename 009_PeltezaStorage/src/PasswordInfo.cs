@@ -48,17 +48,17 @@ namespace Pelteza.Storage  {
             get { return _confirmPassword; }
             set { 
                 _confirmPassword = value;
-                // Rewrites private fields of the attribute objects by name through reflection. If
-                // a field name is not found, GetField returns null and SetValue throws. The
-                // attributes belong to the type's cached descriptors, so the change applies to
-                // every PasswordInfo shown afterwards.
+                // Rewrites private fields of the attribute objects by name through reflection,
+                // under the .NET Framework's field names or else Mono's. The attributes belong to
+                // the type's cached descriptors, so the change applies to every PasswordInfo shown
+                // afterwards.
                 PropertyDescriptor isConfirm = TypeDescriptor.GetProperties(GetType())["ConfirmPassword"];
 
                 ReadOnlyAttribute roIsReadonly = (ReadOnlyAttribute)isConfirm.Attributes[typeof(ReadOnlyAttribute)];
                 PasswordPropertyTextAttribute roIsPassword = (PasswordPropertyTextAttribute)isConfirm.Attributes[typeof(PasswordPropertyTextAttribute)];
 
-                System.Reflection.FieldInfo fieldInfo = roIsReadonly.GetType().GetField("isReadOnly", System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Instance);
-                System.Reflection.FieldInfo fieldInfo1 = roIsPassword.GetType().GetField("_password", System.Reflection.BindingFlags.NonPublic| System.Reflection.BindingFlags.Instance);
+                System.Reflection.FieldInfo fieldInfo = roIsReadonly.GetType().GetField("isReadOnly", System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Instance) ?? roIsReadonly.GetType().GetField("<IsReadOnly>k__BackingField", System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Instance);
+                System.Reflection.FieldInfo fieldInfo1 = roIsPassword.GetType().GetField("_password", System.Reflection.BindingFlags.NonPublic| System.Reflection.BindingFlags.Instance) ?? roIsPassword.GetType().GetField("<Password>k__BackingField", System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Instance);
 
                 // "-" makes the field read-only and unmasked; any other value, such as "abc",
                 // makes it editable and masked.
@@ -103,6 +103,7 @@ namespace Pelteza.Storage  {
         }
 
         [Category("Record Data"), Description("Password group"), ReadOnly(false), DisplayName("Group Name")]
+        [TypeConverter(typeof(PasswordGroupListConverter))]
         public string Group
         {
             get { return _group; }
@@ -130,7 +131,7 @@ namespace Pelteza.Storage  {
             {
                 PropertyDescriptor PwdField = TypeDescriptor.GetProperties(GetType())["Password"];
                 PasswordPropertyTextAttribute roIsPassword = (PasswordPropertyTextAttribute)PwdField.Attributes[typeof(PasswordPropertyTextAttribute)];
-                System.Reflection.FieldInfo fieldInfo1 = roIsPassword.GetType().GetField("_password", System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Instance);
+                System.Reflection.FieldInfo fieldInfo1 = roIsPassword.GetType().GetField("_password", System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Instance) ?? roIsPassword.GetType().GetField("<Password>k__BackingField", System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Instance);
                 fieldInfo1.SetValue(roIsPassword, value);
             }
         }
