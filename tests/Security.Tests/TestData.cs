@@ -71,16 +71,37 @@ namespace Security.Tests
             });
         }
 
+        public static System.Collections.Generic.IEnumerable<Control> All(Control parent)
+        {
+            foreach (Control child in parent.Controls)
+            {
+                yield return child;
+                foreach (Control grandChild in All(child)) yield return grandChild;
+            }
+        }
+
+        /// <summary>
+        /// When the open file dialog opens, types the file's path in its name box and presses Open.
+        /// </summary>
+        public static Timer AnswerOpenFile(string file)
+        {
+            return Answer<Form>(form =>
+            {
+                All(form).OfType<ComboBox>().First(c => c.DropDownStyle == ComboBoxStyle.DropDown && c.GetType() == typeof(ComboBox)).Text = file;
+                All(form).OfType<Button>().First(b => b.Text == "Open").PerformClick();
+            }, form => form.GetType().Name == "DialogForm");
+        }
+
         /// <summary>
         /// When a form of type T opens, acts on it as a user would.
         /// </summary>
-        public static Timer Answer<T>(Action<T> act) where T : Form
+        public static Timer Answer<T>(Action<T> act, Func<T, bool> match = null) where T : Form
         {
             Timer timer = new Timer();
             timer.Interval = 50;
             timer.Tick += (s, e) =>
             {
-                T form = Application.OpenForms.OfType<T>().FirstOrDefault(f => f.Visible);
+                T form = Application.OpenForms.OfType<T>().FirstOrDefault(f => f.Visible && (match == null || match(f)));
                 if (form == null) return;
                 timer.Stop();
                 act(form);
