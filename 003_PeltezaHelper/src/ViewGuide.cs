@@ -18,7 +18,7 @@ namespace Pelteza.Helper
         public static void ViewUserGuide(String guideName)
         {
             if (File.Exists(guideName))
-                Process.Start(guideName,"");
+                Open(guideName);
             else
             {
                 MessageBox.Show(String.Format(Resources.ERROR_HELP_NOTFOUND, guideName), 
@@ -32,7 +32,19 @@ namespace Pelteza.Helper
         public static void ViewHtmlPage(String url)
         {
             // Hands the address to the shell, which opens it in the default browser.
-            Process.Start(url, "");
+            Open(url);
+        }
+
+        /// <summary>
+        /// Opens a document or an address with the desktop's handler. Mono (6.x) no longer passes
+        /// them on to it from Process.Start, so there the desktop's opener is called itself.
+        /// </summary>
+        private static void Open(String target)
+        {
+            if (Environment.OSVersion.Platform == PlatformID.Unix)
+                Process.Start("xdg-open", "\"" + target + "\"");
+            else
+                Process.Start(target, "");
         }
     }
 }

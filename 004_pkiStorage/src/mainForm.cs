@@ -21,7 +21,7 @@ namespace pkiStorage
 	/// <summary>
 	/// Main form of pkiStorage application
 	/// </summary>
-	public class mainForm : Form
+	public class mainForm : Form, IMessageFilter
 	{
 		#region Form Load procedure
 
@@ -64,6 +64,7 @@ namespace pkiStorage
 			StorageControlMessages.StorageTray  += StorageTray;
 
 			// Setup event handler
+			Application.AddMessageFilter(this);
 			FormClosing += mainForm_FormClosing;
 			Application.Idle += Application_OnIdle;
 			
@@ -284,7 +285,7 @@ namespace pkiStorage
 
 		private void itemCertNew_Click(object sender, EventArgs e)
 		{
-			Process.Start(Resources.LINK_GETCERTIFICATE);
+			ViewGuide.ViewHtmlPage(Resources.LINK_GETCERTIFICATE);
 		}
 
 		private void itemCertsStatus_Click(object sender, EventArgs e)
@@ -1500,6 +1501,7 @@ namespace pkiStorage
 			this.itemPswsEdit.Size = new System.Drawing.Size(197, 24);
 			this.itemPswsEdit.Text = "&Edit";
 			this.itemPswsEdit.ToolTipText = "Edit selected password record";
+			this.itemPswsEdit.Click += new System.EventHandler(this.itemPswsProperties_Click);
 			// 
 			// toolStripSeparator24
 			// 

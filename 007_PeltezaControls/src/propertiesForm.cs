@@ -20,7 +20,9 @@ namespace Pelteza.Controls
         /// </summary>
         public void RefreshRecord()
         {
-            pgProperties.SelectedObject = pgProperties.SelectedObject;
+            object record = pgProperties.SelectedObject;
+            pgProperties.SelectedObject = null;
+            pgProperties.SelectedObject = record;
         }
     }
 }

@@ -638,12 +638,14 @@ namespace Pelteza.Storage
         /// <summary>
         /// These values are what the host receives through StorageMessages. The IN* values mark an
         /// operation in progress. OPENED follows a successful Open, Create or Save, and NONE
-        /// follows a failed Open or Create or a Reset.
+        /// follows a failed Open or Create or a Reset. OPENED_RESTORED is the name the host
+        /// reads for OPENED.
         /// </summary>
         public enum STORAGESTATE
         {
             NONE            =   0,
             OPENED          =   1,
+            OPENED_RESTORED =   OPENED,
             INOPEN          =   2,
             INSAVE          =   3,
             INCREATE        =   4

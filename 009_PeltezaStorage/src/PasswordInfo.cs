@@ -38,7 +38,9 @@ namespace Pelteza.Storage  {
         /// Auto-property, so it starts as null, unlike the "-" placeholders of the other fields.
         /// PasswordMode can switch its masking.
         /// </summary>
-        [Category("Password"), Description("Password"), ReadOnly(false), DisplayName("Password"), PasswordPropertyText(true)]
+        // The display name differs from the category's: Mono's property grid drops a category
+        // that holds a property shown under the category's own name.
+        [Category("Password"), Description("Password"), ReadOnly(false), DisplayName("Password value"), PasswordPropertyText(true)]
         public string Password
 { get; set; }
 
