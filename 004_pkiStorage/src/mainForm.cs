@@ -879,7 +879,7 @@ namespace pkiStorage
 
 		private void Application_OnIdle(object sender, EventArgs e)
 		{
-			_wentIdle = DateTime.Now;
+			if (_wentIdle == DateTime.MaxValue) _wentIdle = DateTime.Now;
 		}
 
 		public bool PreFilterMessage(ref Message m)

@@ -1,0 +1,151 @@
+using System;
+using System.Drawing;
+using System.IO;
+using System.Reflection;
+using System.Windows.Forms;
+using Pelteza.Controls;
+using Pelteza.Storage;
+using pkiStorage;
+using Xunit;
+
+namespace Security.Tests
+{
+    /// <summary>
+    /// Part 004: the program's main form, shown as the program shows it.
+    /// </summary>
+    public class ProgramTests : IDisposable
+    {
+        private mainForm _form;
+
+        public ProgramTests()
+        {
+            TestData.EnsureStores();
+            mainForm._st.Reload();
+            mainForm._st.loadMode = 1;
+            mainForm._st.activityTime = 0;
+            mainForm._st.askPswWindow = false;
+            mainForm._st.backupMode = 0;
+            mainForm._st.Save();
+            _form = new mainForm();
+        }
+
+        public void Dispose()
+        {
+            Control().Changed = false;
+            Set("_update", true);
+            foreach (string handler in new[] { "StorageState", "StorageForm", "StorageTray" })
+            {
+                EventInfo e = typeof(StorageControlMessages).GetEvent(handler);
+                e.RemoveEventHandler(null, Delegate.CreateDelegate(e.EventHandlerType, _form, handler));
+            }
+            Application.RemoveMessageFilter(_form);
+            if (mainForm._activityTimer != null) mainForm._activityTimer.Dispose();
+            _form.Dispose();
+        }
+
+        private T Get<T>(string field)
+        {
+            return (T)typeof(mainForm).GetField(field, BindingFlags.NonPublic | BindingFlags.Instance).GetValue(_form);
+        }
+
+        private void Set(string field, object value)
+        {
+            typeof(mainForm).GetField(field, BindingFlags.NonPublic | BindingFlags.Instance).SetValue(_form, value);
+        }
+
+        private void Call(string method)
+        {
+            typeof(mainForm).GetMethod(method, BindingFlags.NonPublic | BindingFlags.Instance).Invoke(_form, null);
+        }
+
+        private pkiStorageControl Control()
+        {
+            return Get<pkiStorageControl>("pkiStorageControl");
+        }
+
+
+        /// <summary>
+        /// Runs the message loop for a while, as Application.Run does for the program.
+        /// </summary>
+        private static void Wait(int milliseconds)
+        {
+            ApplicationContext loop = new ApplicationContext();
+            Timer timer = new Timer();
+            timer.Interval = milliseconds;
+            timer.Tick += (s, e) => { timer.Stop(); loop.ExitThread(); };
+            timer.Start();
+            Application.Run(loop);
+        }
+
+        [Fact]
+        public void OpenedStateEnablesTheSaveItems()
+        {
+            StorageControlMessages.SendStorageState(PKIStorage.STORAGESTATE.OPENED);
+            Assert.True(Get<ToolStripMenuItem>("itemFileSave").Enabled);
+            Assert.True(Get<ToolStripMenuItem>("itemFileSaveAs").Enabled);
+            StorageControlMessages.SendStorageState(PKIStorage.STORAGESTATE.NONE);
+            Assert.False(Get<ToolStripMenuItem>("itemFileSave").Enabled);
+        }
+
+        [Fact]
+        public void EditOpensThePasswordProperties()
+        {
+            _form.Show();
+            TestData.AnswerPassword("vault password");
+            string file = Path.Combine(TestData.NewFolder(), "vault.pkist");
+            Control().Create(file);
+            Control().Open(file, false);
+            TestData.Answer<propertiesForm>(form =>
+            {
+                PasswordInfo record = (PasswordInfo)((PropertyGrid)form.Controls.Find("pgProperties", true)[0]).SelectedObject;
+                record.Password = record.ConfirmPassword = "pw";
+                ((Button)form.Controls.Find("btnOK", true)[0]).PerformClick();
+            });
+            Control().PasswordAdd();
+            ((TabControl)Control().Controls.Find("tabRecords", true)[0]).SelectedIndex = 1;
+            ((ListView)Control().Controls.Find("lvPasswords", true)[0]).Items[0].Selected = true;
+            Assert.True(Get<ToolStripMenuItem>("itemPswsEdit").Enabled);
+
+            string title = null;
+            TestData.Answer<propertiesForm>(form => { title = form.Text; form.Close(); });
+            Get<ToolStripMenuItem>("itemPswsEdit").PerformClick();
+            Assert.Equal("Password record", title);
+        }
+
+        [Fact]
+        public void SavedParametersAreLoadedAgain()
+        {
+            _form.WindowState = FormWindowState.Normal;
+            _form.Location = new Point(40, 30);
+            _form.Size = new Size(900, 600);
+            Call("ParametersSave");
+            _form.Size = new Size(500, 400);
+            mainForm._st.size = new Size(1, 1);
+            Call("ParametersLoad");
+            Assert.Equal(new Size(900, 600), _form.Size);
+            Assert.Equal(new Point(40, 30), mainForm._st.location);
+        }
+
+        [Fact]
+        public void InactivityMinimizesAndRestoringAsksThePassword()
+        {
+            mainForm._st.activityTime = 1;
+            mainForm._st.askPswWindow = true;
+            mainForm._st.Save();
+            _form.Show();
+            TestData.AnswerPassword("vault password");
+            string file = Path.Combine(TestData.NewFolder(), "vault.pkist");
+            Control().Create(file);
+            Control().Open(file, false);
+            Wait(3000);
+            Assert.Equal(FormWindowState.Minimized, _form.WindowState);
+
+            TestData.AnswerPassword("wrong");
+            Call("SetWindowState");
+            Assert.Equal(FormWindowState.Minimized, _form.WindowState);
+            TestData.AnswerPassword("vault password");
+            Call("SetWindowState");
+            Assert.Equal(FormWindowState.Normal, _form.WindowState);
+        }
+    }
+}
