@@ -1,18 +1,19 @@
 using System;
 using System.Windows.Forms;
 
+using Pelteza.Controls;
+
 namespace pkiStorage
 {
     /// <summary>
-    /// Program options: the settings in a property grid. OK saves them, Cancel reloads the saved
-    /// ones.
+    /// Program options: the settings in the property grid of the record dialog. OK saves them,
+    /// Cancel reloads the saved ones.
     /// </summary>
-    public partial class optionsForm : Form
+    public class optionsForm : propertiesForm
     {
-        public optionsForm()
+        public optionsForm() : base(mainForm._st, "Options")
         {
-            InitializeComponent();
-            pgOptions.SelectedObject = mainForm._st;
+            FormClosing += optionsForm_FormClosing;
         }
 
         private void optionsForm_FormClosing(object sender, FormClosingEventArgs e)
