@@ -222,6 +222,18 @@ namespace Security.Tests
         }
 
         [Fact]
+        public void SendAttachesTheSelectedCertificates()
+        {
+            CreateAndOpen();
+            AddFile("jo.pfx");
+            string outbox = TestData.NewFolder();
+            Environment.SetEnvironmentVariable("MAPI_OUTBOX", outbox);
+            Select("Jo Test");
+            _control.CertificatesSend();
+            Assert.Contains("Attachment: Jo Test.CER (", File.ReadAllText(Assert.Single(Directory.GetFiles(outbox))));
+        }
+
+        [Fact]
         public void StatusReportsTimeAndCopyPutsTheContentOnTheClipboard()
         {
             CreateAndOpen();

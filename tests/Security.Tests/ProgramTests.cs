@@ -113,6 +113,25 @@ namespace Security.Tests
         }
 
         [Fact]
+        public void DroppedStorageFileOpensWithItsPassword()
+        {
+            _form.Show();
+            TestData.AnswerPassword("vault password");
+            string file = Path.Combine(TestData.NewFolder(), "dropped.pkist");
+            Control().Create(file);
+            Control().Close();
+
+            DataObject data = new DataObject(DataFormats.FileDrop, new[] { file });
+            DragEventArgs drag = new DragEventArgs(data, 0, 0, 0, DragDropEffects.Copy, DragDropEffects.None);
+            typeof(mainForm).GetMethod("mainForm_DragEnter", BindingFlags.NonPublic | BindingFlags.Instance).Invoke(_form, new object[] { _form, drag });
+            Assert.Equal(DragDropEffects.Copy, drag.Effect);
+            TestData.AnswerPassword("vault password");
+            typeof(mainForm).GetMethod("mainForm_DragDrop", BindingFlags.NonPublic | BindingFlags.Instance).Invoke(_form, new object[] { _form, drag });
+            Assert.Equal(PKIStorage.STORAGESTATE.OPENED, Control().State);
+            Assert.Equal(file, Control().StorageFile);
+        }
+
+        [Fact]
         public void SavedParametersAreLoadedAgain()
         {
             _form.WindowState = FormWindowState.Normal;
