@@ -246,12 +246,7 @@ namespace Pelteza.Controls
 
         public void CertificatesRemove()
         {
-            foreach (CertificateInfo item in Selected<CertificateInfo>(lvCertificates))
-            {
-                _storage.CertificateList.Remove(item);
-            }
-            Changed = true;
-            FillLists();
+            RemoveSelected(lvCertificates, _storage.CertificateList);
         }
 
         public void CertificateCopyToClipboard()
@@ -425,12 +420,7 @@ namespace Pelteza.Controls
 
         public void PasswordsRemove()
         {
-            foreach (PasswordInfo item in Selected<PasswordInfo>(lvPasswords))
-            {
-                _storage.PasswordList.Remove(item);
-            }
-            Changed = true;
-            FillLists();
+            RemoveSelected(lvPasswords, _storage.PasswordList);
         }
 
         /// <summary>
@@ -499,6 +489,16 @@ namespace Pelteza.Controls
                 items.Add((T)lvi.Tag);
             }
             return items;
+        }
+
+        private void RemoveSelected<T>(ListView list, List<T> records)
+        {
+            foreach (T item in Selected<T>(list))
+            {
+                records.Remove(item);
+            }
+            Changed = true;
+            FillLists();
         }
 
         private void ViewRecord(ListView list, string title)

@@ -18,13 +18,11 @@ namespace Security.Tests
         private const string VaultPassword = "vault password";
         private Form _host = new Form();
         private pkiStorageControl _control = new pkiStorageControl();
-        private string _folder = TestData.NewFolder();
         private string _file;
 
         public ControlTests()
         {
             TestData.EnsureStores();
-            _file = Path.Combine(_folder, "vault.pkist");
             _control.Parameters = new StorageParameters();
             _control.Parameters.BackupMode = pkiStorageControl.BACKUPMODE.NONE;
             _control.Parameters.PasswordTime = 1;
@@ -49,9 +47,7 @@ namespace Security.Tests
 
         private void CreateAndOpen()
         {
-            TestData.AnswerPassword(VaultPassword);
-            _control.Create(_file);
-            _control.Open(_file, false);
+            _file = TestData.CreateAndOpen(_control, VaultPassword);
             Assert.Equal(PKIStorage.STORAGESTATE.OPENED, _control.State);
         }
 
@@ -76,26 +72,13 @@ namespace Security.Tests
             return (CertificateInfo)list.SelectedItems[0].Tag;
         }
 
-        private void AddPassword(string resource, string password, string confirm)
-        {
-            TestData.Answer<propertiesForm>(form =>
-            {
-                PasswordInfo record = (PasswordInfo)((PropertyGrid)form.Controls.Find("pgProperties", true)[0]).SelectedObject;
-                record.Resource = resource;
-                record.Password = password;
-                record.ConfirmPassword = confirm;
-                ((Button)form.Controls.Find("btnOK", true)[0]).PerformClick();
-            });
-            _control.PasswordAdd();
-        }
-
         [Fact]
         public void CreatedStorageOpensAndKeepsAPasswordRecord()
         {
             CreateAndOpen();
-            AddPassword("typo.example.com", "letmein", "letmein!");
+            TestData.AddPassword(_control, "typo.example.com", "letmein", "letmein!");
             Assert.Empty(List("lvPasswords").Items);
-            AddPassword("mail.example.com", "letmein", "letmein");
+            TestData.AddPassword(_control, "mail.example.com", "letmein", "letmein");
             Assert.True(_control.Changed);
             _control.Save(_file, false);
 
@@ -158,7 +141,7 @@ namespace Security.Tests
         public void PasswordViewShowsThePasswordInClearForAWhile()
         {
             CreateAndOpen();
-            AddPassword("mail.example.com", "letmein", "letmein");
+            TestData.AddPassword(_control, "mail.example.com", "letmein", "letmein");
             ((TabControl)_control.Controls.Find("tabRecords", true)[0]).SelectedIndex = 1;
             List("lvPasswords").Items[0].Selected = true;
             Func<bool> masked = () => ((System.ComponentModel.PasswordPropertyTextAttribute)System.ComponentModel.TypeDescriptor.GetProperties(typeof(PasswordInfo))["Password"].Attributes[typeof(System.ComponentModel.PasswordPropertyTextAttribute)]).Password;

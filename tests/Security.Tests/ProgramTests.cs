@@ -91,17 +91,8 @@ namespace Security.Tests
         public void EditOpensThePasswordProperties()
         {
             _form.Show();
-            TestData.AnswerPassword("vault password");
-            string file = Path.Combine(TestData.NewFolder(), "vault.pkist");
-            Control().Create(file);
-            Control().Open(file, false);
-            TestData.Answer<propertiesForm>(form =>
-            {
-                PasswordInfo record = (PasswordInfo)((PropertyGrid)form.Controls.Find("pgProperties", true)[0]).SelectedObject;
-                record.Password = record.ConfirmPassword = "pw";
-                ((Button)form.Controls.Find("btnOK", true)[0]).PerformClick();
-            });
-            Control().PasswordAdd();
+            TestData.CreateAndOpen(Control(), "vault password");
+            TestData.AddPassword(Control(), "mail.example.com", "pw", "pw");
             ((TabControl)Control().Controls.Find("tabRecords", true)[0]).SelectedIndex = 1;
             ((ListView)Control().Controls.Find("lvPasswords", true)[0]).Items[0].Selected = true;
             Assert.True(Get<ToolStripMenuItem>("itemPswsEdit").Enabled);
@@ -152,10 +143,7 @@ namespace Security.Tests
             mainForm._st.askPswWindow = true;
             mainForm._st.Save();
             _form.Show();
-            TestData.AnswerPassword("vault password");
-            string file = Path.Combine(TestData.NewFolder(), "vault.pkist");
-            Control().Create(file);
-            Control().Open(file, false);
+            TestData.CreateAndOpen(Control(), "vault password");
             Wait(3000);
             Assert.Equal(FormWindowState.Minimized, _form.WindowState);
 

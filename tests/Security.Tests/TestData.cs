@@ -81,6 +81,35 @@ namespace Security.Tests
         }
 
         /// <summary>
+        /// Creates a storage in a new folder with the given password, as File > New does, and
+        /// returns its file.
+        /// </summary>
+        public static string CreateAndOpen(Pelteza.Controls.pkiStorageControl control, string password)
+        {
+            string file = Path.Combine(NewFolder(), "vault.pkist");
+            AnswerPassword(password);
+            control.Create(file);
+            control.Open(file, false);
+            return file;
+        }
+
+        /// <summary>
+        /// Adds a password record through Passwords > Add, typing its fields in the dialog.
+        /// </summary>
+        public static void AddPassword(Pelteza.Controls.pkiStorageControl control, string resource, string password, string confirm)
+        {
+            Answer<Pelteza.Controls.propertiesForm>(form =>
+            {
+                Pelteza.Storage.PasswordInfo record = (Pelteza.Storage.PasswordInfo)((PropertyGrid)form.Controls.Find("pgProperties", true)[0]).SelectedObject;
+                record.Resource = resource;
+                record.Password = password;
+                record.ConfirmPassword = confirm;
+                ((Button)form.Controls.Find("btnOK", true)[0]).PerformClick();
+            });
+            control.PasswordAdd();
+        }
+
+        /// <summary>
         /// When the open file dialog opens, types the file's path in its name box and presses Open.
         /// </summary>
         public static Timer AnswerOpenFile(string file)
