@@ -57,6 +57,8 @@ namespace pkiStorage
 		public mainForm()
 		{
 			InitializeComponent();
+			// Mono's NotifyIcon(IContainer) does not join the container, which disposes the icon with the form
+			if (notifyIcon.Container == null) components.Add(notifyIcon);
 
 			// Setup StorageMessages events
 			StorageControlMessages.StorageState += StorageState;
@@ -109,9 +111,6 @@ namespace pkiStorage
 			_docPath = Directory.GetParent(Path.GetDirectoryName(Assembly.GetExecutingAssembly().Location)).FullName;
 			itemHelpView.Enabled = File.Exists(_docPath + Resources.USER_GUIDE);
 			itemHelpQuick.Enabled = File.Exists(_docPath + Resources.USER_QUICKGUIDE);
-
-			// Backup folder
-			if ((String.IsNullOrEmpty(_st.backupFolder)) || ( _st.backupMode == 2)) { _st.backupFolder = GetBackupFolder(); }
 
 			//Init pkiStorageControl;
 			pkiStorageControl.Init();
@@ -475,6 +474,8 @@ namespace pkiStorage
 			_storageParams.AskPswWindow = _st.askPswWindow;
 			_storageParams.PasswordTime = _st.passwordTime;
 			_storageParams.BackupMode   = (pkiStorageControl.BACKUPMODE)_st.backupMode;
+			// Backup folder
+			if ((String.IsNullOrEmpty(_st.backupFolder)) || ( _st.backupMode == 2)) { _st.backupFolder = GetBackupFolder(); }
 			_storageParams.BackupFolder = _st.backupFolder;
 			pkiStorageControl.Parameters = _storageParams;
 		}
@@ -819,6 +820,7 @@ namespace pkiStorage
 					if (pkiStorageControl.CheckPassword())
 					{ 
 						WindowState = FormWindowState.Normal;
+						Activate();
 						TrayMessage(Resources.TRAY_MESSAGE_NORMAL, Resources.TRAY_TITLE_WINDOW);
 					}
 					else
@@ -830,6 +832,7 @@ namespace pkiStorage
 				else
 				{
 					WindowState = FormWindowState.Normal;
+					Activate();
 					TrayMessage(Resources.TRAY_MESSAGE_NORMAL, Resources.TRAY_TITLE_WINDOW);
 				}
 			}
@@ -838,7 +841,6 @@ namespace pkiStorage
 				WindowState = FormWindowState.Minimized;
 				TrayMessage(Resources.TRAY_MESSAGE_MINIMIZED, Resources.TRAY_TITLE_WINDOW);
 			}
-			Activate();
 		}
 
 		/// <summary>

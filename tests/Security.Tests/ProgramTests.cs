@@ -53,9 +53,9 @@ namespace Security.Tests
             typeof(mainForm).GetField(field, BindingFlags.NonPublic | BindingFlags.Instance).SetValue(_form, value);
         }
 
-        private void Call(string method)
+        private void Call(string method, params object[] args)
         {
-            typeof(mainForm).GetMethod(method, BindingFlags.NonPublic | BindingFlags.Instance).Invoke(_form, null);
+            typeof(mainForm).GetMethod(method, BindingFlags.NonPublic | BindingFlags.Instance).Invoke(_form, args);
         }
 
         private pkiStorageControl Control()
@@ -137,6 +137,43 @@ namespace Security.Tests
         }
 
         [Fact]
+        public void TrayDoubleClickMinimizesAndRestores()
+        {
+            _form.Show();
+            Wait(500);
+            foreach (FormWindowState state in new[] { FormWindowState.Minimized, FormWindowState.Normal })
+            {
+                Call("notifyIcon_MouseDoubleClick", null, null);
+                Wait(1000);
+                Assert.Equal(state, _form.WindowState);
+            }
+        }
+
+        /// <summary>
+        /// With fresh settings a save copies the old file into the Backup folder, also after
+        /// Options was cancelled once and then confirmed.
+        /// </summary>
+        [Fact]
+        public void SaveCopiesTheOldFileIntoTheBackupFolder()
+        {
+            mainForm._st.backupMode = 2;
+            mainForm._st.backupFolder = "";
+            mainForm._st.Save();
+            _form.Show();
+            TestData.AnswerPassword("vault password");
+            Call("CreateStorage", Path.Combine(TestData.NewFolder(), "vault.pkist"));
+            foreach (string button in new[] { "btnCancel", "btnOK" })
+            {
+                TestData.Answer<optionsForm>(form => ((Button)form.Controls.Find(button, true)[0]).PerformClick());
+                Get<ToolStripMenuItem>("itemOptions").PerformClick();
+            }
+            string backups = mainForm.GetBackupFolder();
+            foreach (string old in Directory.GetFiles(backups, "vault_*")) File.Delete(old);
+            Get<ToolStripMenuItem>("itemFileSave").PerformClick();
+            Assert.Single(Directory.GetFiles(backups, "vault_*"));
+        }
+
+        [Fact]
         public void InactivityMinimizesAndRestoringAsksThePassword()
         {
             mainForm._st.activityTime = 1;
@@ -149,9 +186,11 @@ namespace Security.Tests
 
             TestData.AnswerPassword("wrong");
             Call("SetWindowState");
+            Wait(1000);
             Assert.Equal(FormWindowState.Minimized, _form.WindowState);
             TestData.AnswerPassword("vault password");
             Call("SetWindowState");
+            Wait(1000);
             Assert.Equal(FormWindowState.Normal, _form.WindowState);
         }
     }
