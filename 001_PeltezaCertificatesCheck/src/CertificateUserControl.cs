@@ -67,8 +67,8 @@ namespace Pelteza.Certificates.Check
 		private void chkNoFlag_CheckedChanged(object sender, System.EventArgs e)
 		{
 			// Checking NoFlag disables and clears the twelve individual boxes; their handlers then
-			// see Checked false and leave the policy alone. Unchecking NoFlag re-enables them but
-			// keeps VerificationFlags at NoFlag until a box is checked.
+			// clear their flags. Unchecking NoFlag re-enables them but keeps VerificationFlags at
+			// NoFlag until a box is checked.
 			SwitchAllFlags(!chkNoFlag.Checked);
 			OffAllFlags();
 			chkAllFlags.Enabled = !chkNoFlag.Checked;
@@ -89,20 +89,20 @@ namespace Pelteza.Certificates.Check
 				_chain.ChainPolicy.VerificationFlags = X509VerificationFlags.AllFlags;
 				_chainChange = true;
 			}
+			else _chain.ChainPolicy.VerificationFlags = X509VerificationFlags.NoFlag;
 		}
 
 		private void chkIgnoreNotTimeValid_CheckedChanged(object sender, System.EventArgs e)
 		{
-			// Only checking a box changes the policy: the flag is OR-ed in, and unchecking leaves
-			// it set. Flags are cleared only by the NoFlag and AllFlags handlers. NoFlag is 0, so
-			// the first box checked after NoFlag yields just its own flag. After AllFlags every
-			// bit is already set, so OR-ing adds nothing.
+			// Checking a box OR-s its flag in and unchecking clears it. NoFlag is 0, so the first
+			// box checked after NoFlag yields just its own flag.
 			if (chkIgnoreNotTimeValid.Checked)
 			{
 				_chain.ChainPolicy.VerificationFlags = _chain.ChainPolicy.VerificationFlags
 					| X509VerificationFlags.IgnoreNotTimeValid;				
 				_chainChange = true;
 			}
+			else _chain.ChainPolicy.VerificationFlags &= ~X509VerificationFlags.IgnoreNotTimeValid;
 		}
 
 		private void chkIgnoreCtlNotTimeValid_CheckedChanged(object sender, System.EventArgs e)
@@ -113,6 +113,7 @@ namespace Pelteza.Certificates.Check
 					| X509VerificationFlags.IgnoreCtlNotTimeValid;				
 				_chainChange = true;
 			}
+			else _chain.ChainPolicy.VerificationFlags &= ~X509VerificationFlags.IgnoreCtlNotTimeValid;
 		}
 
 		private void chkIgnoreNotTimeNested_CheckedChanged(object sender, System.EventArgs e)
@@ -123,6 +124,7 @@ namespace Pelteza.Certificates.Check
 					| X509VerificationFlags.IgnoreNotTimeNested;				
 				_chainChange = true;
 			}
+			else _chain.ChainPolicy.VerificationFlags &= ~X509VerificationFlags.IgnoreNotTimeNested;
 		}
 
 		private void chkIgnoreInvalidBasicConstraints_CheckedChanged(object sender, System.EventArgs e)
@@ -133,6 +135,7 @@ namespace Pelteza.Certificates.Check
 					| X509VerificationFlags.IgnoreInvalidBasicConstraints;				
 				_chainChange = true;
 			}
+			else _chain.ChainPolicy.VerificationFlags &= ~X509VerificationFlags.IgnoreInvalidBasicConstraints;
 		}
 
 		private void chkAllowUnknownCertificateAuthority_CheckedChanged(object sender, System.EventArgs e)
@@ -143,6 +146,7 @@ namespace Pelteza.Certificates.Check
 					| X509VerificationFlags.AllowUnknownCertificateAuthority;				
 				_chainChange = true;
 			}
+			else _chain.ChainPolicy.VerificationFlags &= ~X509VerificationFlags.AllowUnknownCertificateAuthority;
 		}
 
 		private void chkIgnoreWrongUsage_CheckedChanged(object sender, System.EventArgs e)
@@ -153,6 +157,7 @@ namespace Pelteza.Certificates.Check
 					| X509VerificationFlags.IgnoreWrongUsage;				
 				_chainChange = true;
 			}
+			else _chain.ChainPolicy.VerificationFlags &= ~X509VerificationFlags.IgnoreWrongUsage;
 		}
 
 		private void chkIgnoreInvalidName_CheckedChanged(object sender, System.EventArgs e)
@@ -163,6 +168,7 @@ namespace Pelteza.Certificates.Check
 					| X509VerificationFlags.IgnoreInvalidName;				
 				_chainChange = true;
 			}
+			else _chain.ChainPolicy.VerificationFlags &= ~X509VerificationFlags.IgnoreInvalidName;
 		}
 
 		private void chkIgnoreInvalidPolicy_CheckedChanged(object sender, System.EventArgs e)
@@ -173,6 +179,7 @@ namespace Pelteza.Certificates.Check
 					| X509VerificationFlags.IgnoreInvalidPolicy;				
 				_chainChange = true;
 			}
+			else _chain.ChainPolicy.VerificationFlags &= ~X509VerificationFlags.IgnoreInvalidPolicy;
 		}
 
 		private void chkIgnoreEndRevocationUnknown_CheckedChanged(object sender, System.EventArgs e)
@@ -183,6 +190,7 @@ namespace Pelteza.Certificates.Check
 					| X509VerificationFlags.IgnoreEndRevocationUnknown;				
 				_chainChange = true;
 			}
+			else _chain.ChainPolicy.VerificationFlags &= ~X509VerificationFlags.IgnoreEndRevocationUnknown;
 		}
 
 		private void chkIgnoreCtlSignerRevocationUnknown_CheckedChanged(object sender, System.EventArgs e)
@@ -193,6 +201,7 @@ namespace Pelteza.Certificates.Check
 					| X509VerificationFlags.IgnoreCtlSignerRevocationUnknown;				
 				_chainChange = true;
 			}
+			else _chain.ChainPolicy.VerificationFlags &= ~X509VerificationFlags.IgnoreCtlSignerRevocationUnknown;
 		}
 
 		private void chkIgnoreCertificateAuthorityRevocationUnknown_CheckedChanged(object sender, System.EventArgs e)
@@ -203,6 +212,7 @@ namespace Pelteza.Certificates.Check
 					| X509VerificationFlags.IgnoreCertificateAuthorityRevocationUnknown;				
 				_chainChange = true;
 			}
+			else _chain.ChainPolicy.VerificationFlags &= ~X509VerificationFlags.IgnoreCertificateAuthorityRevocationUnknown;
 		}
 
 		private void chkIgnoreRootRevocationUnknown_CheckedChanged(object sender, System.EventArgs e)
@@ -213,6 +223,7 @@ namespace Pelteza.Certificates.Check
 					| X509VerificationFlags.IgnoreRootRevocationUnknown;				
 				_chainChange = true;
 			}
+			else _chain.ChainPolicy.VerificationFlags &= ~X509VerificationFlags.IgnoreRootRevocationUnknown;
 		}
 
 		private void cbRevocationFlag_SelectedIndexChanged(object sender, System.EventArgs e)
@@ -310,6 +321,7 @@ namespace Pelteza.Certificates.Check
 			// Allows online retrieval during Build up to 30 seconds (0 h, 0 min, 30 s).
 			_chain.ChainPolicy.UrlRetrievalTimeout = new TimeSpan(0, 0, 30); 
 			_chain.ChainPolicy.VerificationFlags = X509VerificationFlags.NoFlag;
+			chkAllFlags.Checked = false;
 			chkNoFlag.Checked = true;
 		}
 
@@ -336,9 +348,9 @@ namespace Pelteza.Certificates.Check
 		[Description("Проверка сертификата с использованием политики")]
 		public bool VerifyChain(X509Certificate2 cert)
 		{
-			// Init replaces _chain and resets the combo boxes and the NoFlag box, so Build runs
-			// with the policy Init sets here.
-			Init();
+			// Build runs with the policy chosen in the panel; Init sets the defaults when the
+			// panel was never loaded.
+			if (_chain == null) Init();
 			// Build returns false when the chain fails under the current policy; the reasons are
 			// read from ChainStatus below.
 			bool b = _chain.Build(cert);

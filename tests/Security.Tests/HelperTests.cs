@@ -121,6 +121,39 @@ namespace Security.Tests
             Assert.Contains("NotTimeValid", check.ChainStatus);
         }
 
+        /// <summary>
+        /// The flags a user sets in the check panel are the ones VerifyChain checks with.
+        /// </summary>
+        [Fact]
+        public void VerifyChainUsesTheFlagsChosenInThePanel()
+        {
+            using (Form form = new Form())
+            {
+                CertificateUserControl check = new CertificateUserControl();
+                form.Controls.Add(check);
+                form.Show();
+                Func<string, CheckBox> box = name => (CheckBox)check.Controls.Find(name, true)[0];
+                X509Certificate2 expired = TestData.Certificate("expired.cer");
+
+                box("chkNoFlag").Checked = false;
+                box("chkAllFlags").Checked = true;
+                Assert.True(check.VerifyChain(expired));
+                box("chkAllFlags").Checked = false;
+                Assert.False(check.VerifyChain(expired));
+
+                box("chkIgnoreNotTimeValid").Checked = true;
+                box("chkAllowUnknownCertificateAuthority").Checked = true;
+                Assert.True(check.VerifyChain(expired));
+                box("chkIgnoreNotTimeValid").Checked = false;
+                Assert.False(check.VerifyChain(expired));
+
+                box("chkAllFlags").Checked = true;
+                check.Init();
+                Assert.True(box("chkNoFlag").Checked && box("chkNoFlag").Enabled);
+                Assert.False(box("chkAllFlags").Checked);
+            }
+        }
+
         [Fact]
         public void StoreListControlListsTheStoresCertificates()
         {
