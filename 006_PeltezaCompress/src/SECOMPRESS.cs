@@ -254,21 +254,19 @@ namespace Pelteza.Compress
             FileStream sourceFile2 = File.OpenRead(ZipFile);
             FileStream destinationFile2 = File.Create(SrcFile);
 
-            // Capacity is five times the packed size; output longer than that is cut off at the
-            // buffer end.
+            // The buffer of five times the packed size is filled and written out again until the
+            // stream ends, so output of any length is kept whole.
             byte[] Tbuffer = new byte[sourceFile2.Length * 5];
             int i;
             using (GZipStream input2 = new GZipStream(sourceFile2, CompressionMode.Decompress, false))
             {
                 i = 0;
                 int read;
-                // Read can return fewer bytes than asked, so the loop advances the offset until
-                // the buffer is full or the stream ends.
-                while (i < Tbuffer.Length && (read = input2.Read(Tbuffer, i, Tbuffer.Length - i)) > 0)
+                while ((read = input2.Read(Tbuffer, 0, Tbuffer.Length)) > 0)
                 {
                     i += read;
+                    destinationFile2.Write(Tbuffer, 0, read);
                 }
-                destinationFile2.Write(Tbuffer, 0, i);
             }
 
             // Close the files.

@@ -97,6 +97,9 @@ namespace Security.Tests
             File.Delete(file);
             new SECOMPRESS(file + ".tfzip").DeCompressData(data.Length);
             Assert.Equal(data, File.ReadAllBytes(file));
+            compress.CompressFile(file, file + ".gz");
+            compress.UncompressFile(file + ".gz", file + ".back");
+            Assert.Equal(data, File.ReadAllBytes(file + ".back"));
         }
 
         [Fact]
