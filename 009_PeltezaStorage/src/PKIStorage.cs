@@ -302,10 +302,8 @@ namespace Pelteza.Storage
                     State = STORAGESTATE.OPENED;                    
                     throw new Exception(String.Format(Resource.ERROR_STORAGE_SAVE, storageFile, exp.Message));
                 }
+                State = STORAGESTATE.OPENED;
             }
-            // This line is reached even when no DataSet was loaded and nothing was written. The
-            // host receives OPENED either way.
-            State = STORAGESTATE.OPENED;
         }
 
         /// <summary>
@@ -433,6 +431,7 @@ namespace Pelteza.Storage
             // written back. What persists is each certificate's Autoregistration flag.
             CertificateList.Clear();
             AutoregistryList.Clear();
+            CertificateGroups.Clear();
 
             //
             // reading user certificates
@@ -477,9 +476,7 @@ namespace Pelteza.Storage
                         AutoregistryList.Add(ar);
                     }
                 }
-                // Groups are rebuilt only when the table has rows. Otherwise CertificateGroups
-                // keeps its earlier contents.
-                CertificateGroups.Clear();
+                // Groups are rebuilt from the records read.
                 foreach (CertificateInfo item in CertificateList)
                 {
                     // Duplicates are dropped and first-seen order is kept. For example, groups
@@ -551,6 +548,7 @@ namespace Pelteza.Storage
         private void ReadPasswordList()
         {
             PasswordList.Clear();
+            PasswordGroups.Clear();
 
             //
             // reading user passwords
@@ -578,8 +576,7 @@ namespace Pelteza.Storage
                     catch { }
                     PasswordList.Add(item);
                 }
-                // As with certificates, groups are rebuilt only when the table has rows.
-                PasswordGroups.Clear();
+                // As with certificates, groups are rebuilt from the records read.
                 foreach (PasswordInfo item in PasswordList)
                 {
                     if (!PasswordGroups.Contains(item.Group))

@@ -3,6 +3,7 @@ using System.ComponentModel;
 using System.Collections.Generic;
 
 namespace Pelteza.Storage  {
+    [TypeDescriptionProvider(typeof(PasswordInfo.RecordProvider))]
     public class PasswordInfo {
         
         /// <summary>
@@ -52,8 +53,8 @@ namespace Pelteza.Storage  {
                 _confirmPassword = value;
                 // Rewrites private fields of the attribute objects by name through reflection,
                 // under the .NET Framework's field names or else Mono's. The attributes belong to
-                // the type's cached descriptors, so the change applies to every PasswordInfo shown
-                // afterwards.
+                // the type's cached descriptors; RecordProvider sets them again from each record
+                // whose properties are asked for, so every record shows its own state.
                 PropertyDescriptor isConfirm = TypeDescriptor.GetProperties(GetType())["ConfirmPassword"];
 
                 ReadOnlyAttribute roIsReadonly = (ReadOnlyAttribute)isConfirm.Attributes[typeof(ReadOnlyAttribute)];
@@ -135,6 +136,22 @@ namespace Pelteza.Storage  {
                 PasswordPropertyTextAttribute roIsPassword = (PasswordPropertyTextAttribute)PwdField.Attributes[typeof(PasswordPropertyTextAttribute)];
                 System.Reflection.FieldInfo fieldInfo1 = roIsPassword.GetType().GetField("_password", System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Instance) ?? roIsPassword.GetType().GetField("<Password>k__BackingField", System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Instance);
                 fieldInfo1.SetValue(roIsPassword, value);
+            }
+        }
+
+        /// <summary>
+        /// Sets the ConfirmPassword attributes from the record before its properties are handed
+        /// out, as a property grid asks for them when it shows the record.
+        /// </summary>
+        private class RecordProvider : TypeDescriptionProvider
+        {
+            public RecordProvider() : base(TypeDescriptor.GetProvider(typeof(object))) { }
+
+            public override ICustomTypeDescriptor GetTypeDescriptor(Type objectType, object instance)
+            {
+                PasswordInfo record = instance as PasswordInfo;
+                if (record != null) record.ConfirmPassword = record.ConfirmPassword;
+                return base.GetTypeDescriptor(objectType, instance);
             }
         }
     }

@@ -114,6 +114,11 @@ namespace Security.Tests
             Assert.True(TypeDescriptor.GetProperties(typeof(PasswordInfo))["ConfirmPassword"].IsReadOnly);
             psw.ConfirmPassword = "";
             Assert.False(TypeDescriptor.GetProperties(typeof(PasswordInfo))["ConfirmPassword"].IsReadOnly);
+
+            PasswordInfo kept = new PasswordInfo();
+            kept.ConfirmPassword = "-";
+            Assert.False(TypeDescriptor.GetProperties(psw)["ConfirmPassword"].IsReadOnly);
+            Assert.True(TypeDescriptor.GetProperties(kept)["ConfirmPassword"].IsReadOnly);
         }
     }
 }
