@@ -52,10 +52,9 @@ namespace Pelteza.Certificates.Helper
             {
                 if (subj.Contains("CN="))
                 {
-                    // Assumes a space follows each comma of the subject, so skipping 4 characters
-                    // drops " CN=". For "O=Acme, CN=Jo" the part " CN=Jo" gives "Jo". A CN written
-                    // first, with no leading space, loses its first letter.
-                    ownerName = subj.Substring(4, subj.Length - 4);
+                    // The name follows "CN=": for "O=Acme, CN=Jo" the part " CN=Jo" gives "Jo", and
+                    // a CN written first gives its whole name too.
+                    ownerName = subj.Substring(subj.IndexOf("CN=") + 3);
                     break;
                 }
             }
@@ -74,14 +73,14 @@ namespace Pelteza.Certificates.Helper
                 throw new ArgumentNullException(Resources.ERROR_CERT_EMPTY);
             }
             string subjectName = certificate.SubjectName.Name;
-            // Splits on spaces rather than commas, so an e-mail part keeps its trailing comma and
-            // a value containing spaces is broken across pieces.
+            // Splits on spaces rather than commas, so a value containing spaces is broken across
+            // pieces; the comma that ends a part is trimmed.
             foreach (string subj in subjectName.Split(' '))
             {
                 if (subj.Contains("E="))
                 {
                     //Get Email from Subject structure
-                    email = subj.Substring(2, (subj.Length - 3));
+                    email = subj.Substring(2).TrimEnd(',');
                     break;
                 }
             }
@@ -108,15 +107,15 @@ namespace Pelteza.Certificates.Helper
             {
                 if (subj.Contains("L="))
                 {
-                    city = subj.Substring(2, (subj.Length - 3));
+                    city = subj.Substring(2).TrimEnd(',');
                 }
                 if (subj.Contains("S="))
                 {
-                    state = subj.Substring(2, (subj.Length - 3));
+                    state = subj.Substring(2).TrimEnd(',');
                 }
                 if (subj.Contains("C="))
                 {
-                    country = subj.Substring(2, (subj.Length - 3));
+                    country = subj.Substring(2).TrimEnd(',');
                 }
             }
             // Always returns two commas. Missing parts stay empty, so a certificate with no
@@ -136,10 +135,9 @@ namespace Pelteza.Certificates.Helper
             }
             String issuerName = certificate.IssuerName.Name;
             String[] fields = issuerName.Split('=');
-            // Takes the text between the first and second "=" of the issuer. That text includes
-            // any following RDN key, for example "Root CA, O". An issuer with no "=" throws
-            // IndexOutOfRangeException.
-            return fields[1];
+            // Takes the value of the issuer's first part, the text between the first "=" and the
+            // comma that follows it. An issuer with no "=" throws IndexOutOfRangeException.
+            return fields[1].Split(',')[0];
         }
 
 
@@ -244,8 +242,8 @@ namespace Pelteza.Certificates.Helper
                 }
                 catch (Exception ex)
                 {
-                    // A .cer failure is only shown to the user. The method then returns the empty
-                    // certificate object instead of throwing.
+                    // A .cer failure is only shown to the user. The method then returns null
+                    // instead of throwing.
                     UserMessage.ErrorMessage(Resources.ERROR_CERT_FROM_CER +
                         ex.Message);
 
@@ -270,9 +268,9 @@ namespace Pelteza.Certificates.Helper
                 try
                 {
                     // One failing file aborts the whole list and discards the certificates
-                    // collected so far. A null result is still added to the collection.
+                    // collected so far. A file that gives no certificate is skipped.
                     myCert = CertificateImportFromFile(fileName);
-                    myCerts.Add(myCert);
+                    if (myCert != null) myCerts.Add(myCert);
                 }
                 catch (Exception ex)
                 {
@@ -394,10 +392,9 @@ namespace Pelteza.Certificates.Helper
                     {
                         try
                         {
-                            // The retry uses DefaultKeySet without Exportable, so a certificate
-                            // loaded this way throws on the Pfx export in
-                            // CertificateChangePassword.
-                            myCert = new X509Certificate2(certificate, _password, X509KeyStorageFlags.DefaultKeySet);
+                            // Exportable, as in the first attempt, so that CertificateChangePassword
+                            // can export the key again.
+                            myCert = new X509Certificate2(certificate, _password, X509KeyStorageFlags.Exportable);
                         }
                         catch (Exception ex)
                         {
@@ -506,7 +503,6 @@ namespace Pelteza.Certificates.Helper
                 //Send the email
                 foreach(X509Certificate2 friendCert in friendCerts)
                 {
-                    // The e-mail value keeps the leading "=" produced by GetCertificateEmail.
                     mapi.AddRecipientTo(GetCertificateEmail(friendCert));
                 }
                 mapi.SendMailPopup(Resources.EMAIL_CERTS_TITLE,  msgBody);

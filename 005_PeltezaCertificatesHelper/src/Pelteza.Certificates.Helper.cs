@@ -164,7 +164,7 @@ namespace Pelteza.Certificates.Helper
             // The string must be base64 of a PFX blob, and the password is turned back into a
             // plain string for the constructor. Bad base64 throws a FormatException and a wrong
             // password throws a CryptographicException, both before any store is touched.
-            StoreSaveCertificateInPersonal(new X509Certificate2(Convert.FromBase64String(certificate), Pelteza.Helper.Convertor.ToUnsecureString(password), X509KeyStorageFlags.DefaultKeySet));
+            StoreSaveCertificateInPersonal(new X509Certificate2(Convert.FromBase64String(certificate), Pelteza.Helper.Convertor.ToUnsecureString(password), X509KeyStorageFlags.PersistKeySet));
         }
 
         public static void StoreSaveMyCertificate(string certificate, System.Security.SecureString password)
@@ -175,7 +175,7 @@ namespace Pelteza.Certificates.Helper
             }
             // Same decoding as the personal overload above. Its failures propagate before the
             // duplicate check runs.
-            X509Certificate2 certificate2 = new X509Certificate2(Convert.FromBase64String(certificate), Pelteza.Helper.Convertor.ToUnsecureString(password), X509KeyStorageFlags.DefaultKeySet);
+            X509Certificate2 certificate2 = new X509Certificate2(Convert.FromBase64String(certificate), Pelteza.Helper.Convertor.ToUnsecureString(password), X509KeyStorageFlags.PersistKeySet);
             StoreSaveMyCertificate(certificate2);
         }
 

@@ -2,6 +2,7 @@ using System;
 using System.IO;
 using System.Windows.Forms;
 using System.Runtime.InteropServices;
+using System.Security.Cryptography;
 using System.Security.Cryptography.X509Certificates;
 using System.Security.Principal;
 
@@ -96,11 +97,11 @@ namespace Pelteza.Certificates.Helper {
 
             String IdentityStr = identity.User.ToString();
 
-            // Per-user RSA key folder: the user's SID, then the container name as the file name.
-            // Delete failures are ignored.
+            // Per-user RSA key folder: the user's SID, then the container's unique name (a hash
+            // of its name) as the file name. Delete failures are ignored.
             String filePath =
                 Environment.GetFolderPath(Environment.SpecialFolder.ApplicationData)
-                + @"\Microsoft\Crypto\RSA\" + IdentityStr + @"\" + containerName;
+                + @"\Microsoft\Crypto\RSA\" + IdentityStr + @"\" + new CspKeyContainerInfo(new CspParameters(1, null, containerName)).UniqueKeyContainerName;
 
             try {
                 if (File.Exists(filePath)) {

@@ -168,7 +168,7 @@ namespace Security.Tests
             CertificateInfo friend = Select("Friend One");
             Assert.Equal("friend@example.com", friend.Email);
             Assert.Equal("1A2B3C02", friend.Serial);
-            Assert.StartsWith("friend@example.com", friend.Issuer);
+            Assert.Equal("friend@example.com", friend.Issuer);
             Assert.Equal(new DateTime(2120, 1, 1), friend.ExpireDate.ToUniversalTime());
             Assert.False(friend.HasPrivateKey);
             Assert.NotNull(Select("Jo Test").Type);

@@ -23,12 +23,21 @@ namespace Security.Tests
             X509Certificate2 cert = TestData.Certificate("friend.cer");
             Assert.Equal("Friend One", CertificateHelper.GetCertificateOwnerName(cert));
             Assert.Equal("friend@example.com", CertificateHelper.GetCertificateEmail(cert));
+            Assert.Equal("friend@example.com", CertificateHelper.GetCertificateIssuerName(cert));
+
+            // A subject written with its CN first and its e-mail or address last.
+            X509Certificate2 first = TestData.Certificate("first.cer");
+            Assert.Equal("First Name", CertificateHelper.GetCertificateOwnerName(first));
+            Assert.Equal("first@example.com", CertificateHelper.GetCertificateEmail(first));
+            Assert.Equal("First Name", CertificateHelper.GetCertificateIssuerName(first));
+            Assert.Equal("Riga,,LV", CertificateHelper.GetCertificateAddress(TestData.Certificate("town.cer")));
         }
 
         [Fact]
         public void CertificateHelperImportsCerFileAndBase64()
         {
-            X509Certificate2Collection certs = CertificateHelper.CertificatesListImport(new[] { TestData.File("friend.cer") });
+            X509Certificate2Collection certs = CertificateHelper.CertificatesListImport(new[] { TestData.File("friend.cer"), TestData.File("../xunit.runner.json") });
+            Assert.Single(certs);
             Assert.Equal("1A2B3C02", certs[0].SerialNumber);
             X509Certificate2 fromBase64 = CertificateHelper.CertificateImport(Convert.ToBase64String(certs[0].RawData));
             Assert.Equal(certs[0].Thumbprint, fromBase64.Thumbprint);
