@@ -275,7 +275,7 @@ namespace Pelteza.TCrypt.Controls
         private void lwPersonal_SelectedIndexChanged(object sender, EventArgs e)
         {
             // With zero or several items selected, PersonalCertificate keeps its previous value. A
-            // failed lookup is swallowed, and no change is sent.
+            // failed lookup clears it and is shown, and no change is sent.
             if (lwPersonal.SelectedItems.Count == 1)
             {
                 try
@@ -290,8 +290,10 @@ namespace Pelteza.TCrypt.Controls
                     }
                     TcryptMessages.SendStoreChange(lwPersonal.SelectedItems.Count, lwOther.SelectedItems.Count);
                 }
-                catch
+                catch (Exception ex)
                 {
+                    this.PersonalCertificate = null;
+                    UserMessage.ErrorMessage(Properties.Resources.MSG_ERROR_ACCESS_STORE + ex.Message);
                 }
             }
         }
@@ -389,13 +391,19 @@ namespace Pelteza.TCrypt.Controls
         }
 
         /// <summary>
-        /// Only file drops are accepted. Any other data gets DragDropEffects.None.
+        /// File drops and serial numbers dragged from a list are accepted. Any other data gets
+        /// DragDropEffects.None.
         /// </summary>
         private void lwPersonal_DragEnter(object sender, DragEventArgs e)
         {
             if (e.Data.GetDataPresent(DataFormats.FileDrop))
             {
                 _dragType = DRAGTYPE.CERTIFICATEFILE;
+                e.Effect = DragDropEffects.Copy;
+            }
+            else if (e.Data.GetDataPresent(DataFormats.Text))
+            {
+                _dragType = DRAGTYPE.SERIAL;
                 e.Effect = DragDropEffects.Copy;
             }
             else
@@ -414,13 +422,13 @@ namespace Pelteza.TCrypt.Controls
                 {
 
                     case DRAGTYPE.SERIAL:
+                        // Only the first dragged serial, before its ':', is looked up.
                         string serials = e.Data.GetData(DataFormats.Text).ToString();
-                        cert = StoreHelper.StoreGetBySerial(serials);
+                        cert = StoreHelper.StoreGetBySerial(serials.Split(':')[0]);
                         break;
                     case DRAGTYPE.CERTIFICATEFILE:
                         // Only the first dropped file is imported into the personal store. The
-                        // list is reloaded only when a certificate came back, and any exception is
-                        // swallowed.
+                        // list is reloaded only when a certificate came back; an error is shown.
                         string[] fileList = (string[])e.Data.GetData(DataFormats.FileDrop);
                         cert = CertificateHelper.CertificateImportFromFile(fileList[0]);
                         break;
@@ -434,8 +442,9 @@ namespace Pelteza.TCrypt.Controls
                 }
 
             }
-            catch
+            catch (Exception ex)
             {
+                UserMessage.ErrorMessage(Properties.Resources.MSG_ERROR_ACCESS_STORE + ex.Message);
             }
         }
 
@@ -452,8 +461,9 @@ namespace Pelteza.TCrypt.Controls
         private void lwOther_MouseMove(object sender, MouseEventArgs e)
         {
             if (e.Button != MouseButtons.Left) return;
-            // This list has no movement threshold, and no selection check, before starting a drag.
-            // With nothing selected, the payload is an empty string.
+            // As on the personal list, a drag of the selected items starts only after the pointer
+            // moves more than 5 pixels from the press point.
+            if ((lwOther.SelectedItems.Count == 0) || ((Math.Abs(e.X - _iDragX) <= 5) && (Math.Abs(e.Y - _iDragY) <= 5))) return;
             string certList = "";
             foreach (ListViewItem lvi in lwOther.SelectedItems)
             {
@@ -467,6 +477,11 @@ namespace Pelteza.TCrypt.Controls
             if (e.Data.GetDataPresent(DataFormats.FileDrop))
             {
                 _dragType = DRAGTYPE.CERTIFICATEFILE;
+                e.Effect = DragDropEffects.Copy;
+            }
+            else if (e.Data.GetDataPresent(DataFormats.Text))
+            {
+                _dragType = DRAGTYPE.SERIAL;
                 e.Effect = DragDropEffects.Copy;
             }
             else
@@ -511,8 +526,9 @@ namespace Pelteza.TCrypt.Controls
                         break;
                 }
             }
-            catch
+            catch (Exception ex)
             {
+                UserMessage.ErrorMessage(Properties.Resources.MSG_ERROR_ACCESS_STORE + ex.Message);
             }
             // This reload runs even when an exception stopped the loop, so certificates saved
             // before the failure still appear.

@@ -183,5 +183,36 @@ namespace Security.Tests
                 StoreHelper.StoreRemoveFriendCertificate(cert.SerialNumber);
             }
         }
+
+        /// <summary>
+        /// A serial dragged from the personal list is dropped on the other-people list, after a
+        /// file was dragged over it and not dropped.
+        /// </summary>
+        [Fact]
+        public void StoreListControlTakesADraggedSerial()
+        {
+            TestData.EnsureStores();
+            X509Certificate2 cert = TestData.Certificate("friend.cer");
+            StoreHelper.StoreRemoveFriendCertificate(cert.SerialNumber);
+            if (!StoreHelper.StoreIsInPersonal(cert)) StoreHelper.StoreSaveMyCertificate(cert);
+            try
+            {
+                CertificateStoreListControl list = new CertificateStoreListControl();
+                Action<string, DragEventArgs> raise = (handler, drag) => typeof(CertificateStoreListControl)
+                    .GetMethod(handler, System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Instance).Invoke(list, new object[] { list, drag });
+                raise("lwOther_DragEnter", new DragEventArgs(new DataObject(DataFormats.FileDrop, new[] { TestData.File("friend.cer") }), 0, 0, 0, DragDropEffects.Copy, DragDropEffects.None));
+
+                DragEventArgs serial = new DragEventArgs(new DataObject(DataFormats.Text, cert.SerialNumber + ":"), 0, 0, 0, DragDropEffects.Copy, DragDropEffects.None);
+                raise("lwOther_DragEnter", serial);
+                Assert.Equal(DragDropEffects.Copy, serial.Effect);
+                raise("lwOther_DragDrop", serial);
+                Assert.True(StoreHelper.StoreIsInAddressBook(cert));
+            }
+            finally
+            {
+                StoreHelper.StoreRemoveFriendCertificate(cert.SerialNumber);
+                StoreHelper.StoreRemoveMyCertificate(cert.SerialNumber);
+            }
+        }
     }
 }
