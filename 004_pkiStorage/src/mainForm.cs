@@ -116,8 +116,15 @@ namespace pkiStorage
 			pkiStorageControl.Init();
 		}
 
-		private void mainForm_FormClosing(object sender, EventArgs e)
+		private void mainForm_FormClosing(object sender, FormClosingEventArgs e)
 		{
+			// Ask before the form closes, so that No keeps the program open
+			if (!_update && (MessageBox.Show(Resources.MSG_APP_QUIT, Resources.MSG_APP_QUIT_TITLE, MessageBoxButtons.YesNo, MessageBoxIcon.Question) != DialogResult.Yes))
+			{
+				e.Cancel = true;
+				return;
+			}
+
 			// Save some data
 			_st.lastOpened = pkiStorageControl.Parameters.LastOpened;
 			_st.lastSaved  = pkiStorageControl.Parameters.LastSaved;
@@ -216,7 +223,6 @@ namespace pkiStorage
 		private void itemFileSave_Click(object sender, EventArgs e)
 		{
 			SaveStorage(_storageFile, false);
-			pkiStorageControl.Changed = false;
 		}
 
 		/// <summary>
@@ -234,7 +240,6 @@ namespace pkiStorage
 				else
 					SaveStorage(saveFileDialog.FileName + Resources.EXT_STORAGE, true);
 			}
-			pkiStorageControl.Changed = false;
 		}
 
 		/// <summary>
@@ -593,7 +598,7 @@ namespace pkiStorage
 			if (_st.checkUpdates)
 			{
 				_internetConnection = CheckInternetConnection();
-				itemHelpUpdates.Enabled = _internetConnection;
+				Invoke((MethodInvoker)delegate { itemHelpUpdates.Enabled = _internetConnection; });
 				if (_internetConnection) CheckUpdates();
 			}
 		}
@@ -850,9 +855,12 @@ namespace pkiStorage
 		protected override void WndProc(ref Message m)
 		{
 
-			if ((m.Msg == 0x0112) && (((int)m.WParam == 0xF120) || ((int)m.WParam == 0xF030)))
+			// The low four bits of SC_* are set for a double click on the title bar; a restore of the
+			// minimized window that SetWindowState refuses does not reach the base handler
+			if ((m.Msg == 0x0112) && ((((int)m.WParam & 0xFFF0) == 0xF120) || (((int)m.WParam & 0xFFF0) == 0xF030)) && (WindowState == FormWindowState.Minimized))
 			{
 				SetWindowState();
+				if (WindowState == FormWindowState.Minimized) return;
 			}
 
 			base.WndProc(ref m);
@@ -911,22 +919,20 @@ namespace pkiStorage
 		{
 			if (!_update)
 			{ 
-				if (MessageBox.Show(Resources.MSG_APP_QUIT, Resources.MSG_APP_QUIT_TITLE, MessageBoxButtons.YesNo, MessageBoxIcon.Question) == DialogResult.Yes)
+				// The quit question was answered Yes in mainForm_FormClosing
+				try
 				{
-					try
-					{
-						if (_storageState == PKIStorage.STORAGESTATE.OPENED_RESTORED) { CloseStorage(); }
-						pkiStorageControl.Exit();
+					if (_storageState == PKIStorage.STORAGESTATE.OPENED_RESTORED) { CloseStorage(); }
+					pkiStorageControl.Exit();
 
-						RegistryKey regKey = Registry.CurrentUser;
-						regKey = regKey.CreateSubKey(Resources.AUTOPATH);
-						if (_st.autoStart) { regKey.SetValue(Resources.AUTOKEY, _appName, RegistryValueKind.String); }
-						else { regKey.DeleteValue(Resources.AUTOKEY); }
-					}
-					catch { }
-					if (disposing && (components != null)) { components.Dispose(); }
-					base.Dispose(disposing);
+					RegistryKey regKey = Registry.CurrentUser;
+					regKey = regKey.CreateSubKey(Resources.AUTOPATH);
+					if (_st.autoStart) { regKey.SetValue(Resources.AUTOKEY, _appName, RegistryValueKind.String); }
+					else { regKey.DeleteValue(Resources.AUTOKEY); }
 				}
+				catch { }
+				if (disposing && (components != null)) { components.Dispose(); }
+				base.Dispose(disposing);
 			}
 			else
 			{

@@ -1,6 +1,7 @@
 using System;
 using System.Drawing;
 using System.IO;
+using System.Linq;
 using System.Reflection;
 using System.Windows.Forms;
 using Pelteza.Controls;
@@ -123,6 +124,30 @@ namespace Security.Tests
         }
 
         [Fact]
+        public void SaveAsCancelledKeepsTheChanges()
+        {
+            _form.Show();
+            TestData.CreateAndOpen(Control(), "vault password");
+            TestData.AddPassword(Control(), "mail.example.com", "pw", "pw");
+            Assert.True(Control().Changed);
+            TestData.Answer<Form>(form => TestData.All(form).OfType<Button>().First(b => b.Text == "Cancel").PerformClick(), form => form.GetType().Name == "DialogForm");
+            Get<ToolStripMenuItem>("itemFileSaveAs").PerformClick();
+            Assert.True(Control().Changed);
+        }
+
+        [Fact]
+        public void ExitAnsweredNoKeepsTheProgramOpen()
+        {
+            _form.Show();
+            bool closed = false;
+            _form.FormClosed += (s, e) => closed = true;
+            TestData.Answer<Form>(form => TestData.All(form).OfType<Button>().First(b => b.Text == "No").PerformClick(), form => form.GetType().Name == "MessageBoxForm");
+            Get<ToolStripMenuItem>("itemFileExit").PerformClick();
+            Assert.False(closed);
+            Assert.True(_form.Visible);
+        }
+
+        [Fact]
         public void SavedParametersAreLoadedAgain()
         {
             _form.WindowState = FormWindowState.Normal;
@@ -188,6 +213,14 @@ namespace Security.Tests
             Call("SetWindowState");
             Wait(1000);
             Assert.Equal(FormWindowState.Minimized, _form.WindowState);
+            // Restore from the system menu, and by a double click on the title bar, cancelled
+            foreach (int restore in new[] { 0xF120, 0xF122 })
+            {
+                TestData.AnswerPassword(null);
+                typeof(mainForm).GetMethod("WndProc", BindingFlags.NonPublic | BindingFlags.Instance).Invoke(_form, new object[] { Message.Create(_form.Handle, 0x0112, (IntPtr)restore, IntPtr.Zero) });
+                Wait(1000);
+                Assert.Equal(FormWindowState.Minimized, _form.WindowState);
+            }
             TestData.AnswerPassword("vault password");
             Call("SetWindowState");
             Wait(1000);
