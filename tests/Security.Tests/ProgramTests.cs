@@ -1,7 +1,6 @@
 using System;
 using System.Drawing;
 using System.IO;
-using System.Linq;
 using System.Reflection;
 using System.Windows.Forms;
 using Pelteza.Controls;
@@ -130,7 +129,7 @@ namespace Security.Tests
             TestData.CreateAndOpen(Control(), "vault password");
             TestData.AddPassword(Control(), "mail.example.com", "pw", "pw");
             Assert.True(Control().Changed);
-            TestData.Answer<Form>(form => TestData.All(form).OfType<Button>().First(b => b.Text == "Cancel").PerformClick(), form => form.GetType().Name == "DialogForm");
+            TestData.AnswerButton("DialogForm", "Cancel");
             Get<ToolStripMenuItem>("itemFileSaveAs").PerformClick();
             Assert.True(Control().Changed);
         }
@@ -141,7 +140,7 @@ namespace Security.Tests
             _form.Show();
             bool closed = false;
             _form.FormClosed += (s, e) => closed = true;
-            TestData.Answer<Form>(form => TestData.All(form).OfType<Button>().First(b => b.Text == "No").PerformClick(), form => form.GetType().Name == "MessageBoxForm");
+            TestData.AnswerButton("MessageBoxForm", "No");
             Get<ToolStripMenuItem>("itemFileExit").PerformClick();
             Assert.False(closed);
             Assert.True(_form.Visible);

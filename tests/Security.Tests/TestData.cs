@@ -122,6 +122,15 @@ namespace Security.Tests
         }
 
         /// <summary>
+        /// When a dialog of Mono's class named dialog opens (DialogForm for a file dialog,
+        /// MessageBoxForm for a message box), presses its button with the given text.
+        /// </summary>
+        public static Timer AnswerButton(string dialog, string button)
+        {
+            return Answer<Form>(form => All(form).OfType<Button>().First(b => b.Text == button).PerformClick(), form => form.GetType().Name == dialog);
+        }
+
+        /// <summary>
         /// When a form of type T opens, acts on it as a user would.
         /// </summary>
         public static Timer Answer<T>(Action<T> act, Func<T, bool> match = null) where T : Form
