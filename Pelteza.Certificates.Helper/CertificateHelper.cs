@@ -155,11 +155,10 @@ namespace Pelteza.Certificates.Helper
             {
                 // The Enhanced Key Usage extension OID. Friendly names are concatenated with no
                 // separator, and an OID without a friendly name adds nothing.
-                if (ext.Oid.Value.ToString() == "2.5.29.37")
+                if (ext.Oid.Value == "2.5.29.37")
                 {
-                    X509EnhancedKeyUsageExtension ext2 = (X509EnhancedKeyUsageExtension)ext;
-                    OidCollection oids = ext2.EnhancedKeyUsages;
-                    foreach (Oid oid in oids)
+                    X509EnhancedKeyUsageExtension usageExtension = (X509EnhancedKeyUsageExtension)ext;
+                    foreach (Oid oid in usageExtension.EnhancedKeyUsages)
                     {
                         keyUsage += oid.FriendlyName;
                     }
@@ -476,9 +475,7 @@ namespace Pelteza.Certificates.Helper
             {
                 throw new ArgumentNullException(Resources.ERROR_CER_EMPTY);
             }
-            string msgBody = "";
             Pelteza.MAPI.Helper.MAPI mapi = new Pelteza.MAPI.Helper.MAPI();
-            msgBody = Resources.SendCertificates;
             try
             {
                 //Attach my certificates
@@ -505,7 +502,7 @@ namespace Pelteza.Certificates.Helper
                 {
                     mapi.AddRecipientTo(GetCertificateEmail(friendCert));
                 }
-                mapi.SendMailPopup(Resources.EMAIL_CERTS_TITLE,  msgBody);
+                mapi.SendMailPopup(Resources.EMAIL_CERTS_TITLE, Resources.SendCertificates);
             }
             catch (Exception ex)
             {

@@ -175,8 +175,7 @@ namespace Pelteza.Certificates.Helper
             }
             // Same decoding as the personal overload above. Its failures propagate before the
             // duplicate check runs.
-            X509Certificate2 certificate2 = new X509Certificate2(Convert.FromBase64String(certificate), Pelteza.Helper.Convertor.ToUnsecureString(password), X509KeyStorageFlags.PersistKeySet);
-            StoreSaveMyCertificate(certificate2);
+            StoreSaveMyCertificate(new X509Certificate2(Convert.FromBase64String(certificate), Pelteza.Helper.Convertor.ToUnsecureString(password), X509KeyStorageFlags.PersistKeySet));
         }
 
         public static void StoreSaveCertificateInAddressBook(X509Certificate2 certificate)
@@ -251,8 +250,7 @@ namespace Pelteza.Certificates.Helper
             }
             // The string is base64 of a certificate without a password, so no private key is
             // expected here.
-            X509Certificate2 certificate2 = new X509Certificate2(Convert.FromBase64String(certificate));
-            StoreSaveCertificateInAddressBook(certificate2);
+            StoreSaveCertificateInAddressBook(new X509Certificate2(Convert.FromBase64String(certificate)));
         }
 
         public static void StoreSaveFriendCertificate(string certificate)
@@ -261,8 +259,7 @@ namespace Pelteza.Certificates.Helper
             {
                 throw new ArgumentNullException(Resources.ERROR_CER_EMPTY);
             }
-            X509Certificate2 certificate2 = new X509Certificate2(Convert.FromBase64String(certificate));
-            StoreSaveFriendCertificate(certificate2);
+            StoreSaveFriendCertificate(new X509Certificate2(Convert.FromBase64String(certificate)));
         }
 
         public static void StoreRemoveCertificateFromPersonal(X509Certificate2 certificate)
@@ -365,7 +362,7 @@ namespace Pelteza.Certificates.Helper
         /// Throwing counterpart of StoreRemoveCertificateFromAddressBook. It is ignored silently
         /// when the serial is absent.
         /// </summary>
-        public static void StoreRemoveFriendCertificatek(X509Certificate2 certificate)
+        public static void StoreRemoveFriendCertificate(X509Certificate2 certificate)
         {
             if (certificate == null)
             {
@@ -419,12 +416,11 @@ namespace Pelteza.Certificates.Helper
         {
             X509Store store = new X509Store(StoreName.AddressBook, StoreLocation.CurrentUser);
             store.Open(OpenFlags.OpenExistingOnly);
-            X509Certificate2Collection certificates = store.Certificates;
-            X509Certificate2Collection certificates2 = certificates.Find(X509FindType.FindBySerialNumber, serial, false);
+            X509Certificate2Collection certificates = store.Certificates.Find(X509FindType.FindBySerialNumber, serial, false);
             // Only exactly one match counts as present, so zero matches and duplicate serials both
             // return false. This is stricter than StoreGetBySerial, which accepts the first of
             // several.
-            if (certificates2.Count == 1)
+            if (certificates.Count == 1)
             {
                 store.Close();
                 return true;
@@ -446,9 +442,8 @@ namespace Pelteza.Certificates.Helper
         {
             X509Store store = new X509Store(StoreName.My, StoreLocation.CurrentUser);
             store.Open(OpenFlags.OpenExistingOnly);
-            X509Certificate2Collection certificates = store.Certificates;
-            X509Certificate2Collection certificates2 = certificates.Find(X509FindType.FindBySerialNumber, serial, false);
-            if (certificates2.Count == 1)
+            X509Certificate2Collection certificates = store.Certificates.Find(X509FindType.FindBySerialNumber, serial, false);
+            if (certificates.Count == 1)
             {
                 store.Close();
                 return true;
@@ -464,8 +459,7 @@ namespace Pelteza.Certificates.Helper
         /// </summary>
         public static bool StoreInMyAndSecretKey(X509Certificate2 certificate)
         {
-            bool result = StoreIsInPersonal(certificate);
-            if (result && certificate.HasPrivateKey)
+            if (StoreIsInPersonal(certificate) && certificate.HasPrivateKey)
             { 
                 return true; 
             }
@@ -486,7 +480,7 @@ namespace Pelteza.Certificates.Helper
                 {
                     if (certificate.HasPrivateKey)
                     {
-                        return (certificate.SerialNumber);
+                        return certificate.SerialNumber;
                     }
                 }
             }
@@ -507,13 +501,12 @@ namespace Pelteza.Certificates.Helper
             try
             {
                 store.Open(OpenFlags.OpenExistingOnly);
-                X509Certificate2Collection certificates = store.Certificates;
-                X509Certificate2Collection certificates2 = certificates.Find(X509FindType.FindBySerialNumber, serial, false);
+                X509Certificate2Collection certificates = store.Certificates.Find(X509FindType.FindBySerialNumber, serial, false);
                 // When several certificates share the serial, the first one in store order is
                 // returned. Null means no match.
-                if (certificates2.Count > 0)
+                if (certificates.Count > 0)
                 {
-                    item = certificates2[0];
+                    item = certificates[0];
                 }
                 store.Close();
             }
