@@ -30,16 +30,16 @@ namespace Pelteza.Compress
         /// </summary>
         public bool isExtensionInTheList(string extension, ArrayList extensionList)
         {
-            int re = 0;
+            int matches = 0;
             for (int i = 0; i < extensionList.Count; i++)
             {
                 if (extension == Convert.ToString(extensionList[i]))
                 {
-                    re = re + 1;
+                    matches = matches + 1;
                 }
 
             }
-            if (re == 0)
+            if (matches == 0)
             {
                 return false;
             }
@@ -61,25 +61,24 @@ namespace Pelteza.Compress
         public string fetchOriginalFileName(string filename)
         {
 
-            string filename2 = "";
+            string originalFileName = "";
             string[] stringSeparators = new string[] { "." };
-            string[] filenames = new string[10];
-            filenames = filename.Split(stringSeparators, StringSplitOptions.None);
+            string[] filenames = filename.Split(stringSeparators, StringSplitOptions.None);
 
             for (int i = 0; i < filenames.Length-1; i++)
             {
                 if (i == filenames.Length - 2)
                 {
-                    filename2 = filename2 + filenames[i];
+                    originalFileName = originalFileName + filenames[i];
                 }
                 else
                 {
-                    filename2 = filename2 + filenames[i] + ".";
+                    originalFileName = originalFileName + filenames[i] + ".";
                 }
             }
 
 
-            return filename2;
+            return originalFileName;
 
         }
 
@@ -87,9 +86,8 @@ namespace Pelteza.Compress
         public void CompressData()
         {
             FileStream sourceFile = File.OpenRead(_filename);
-            string filename = _filename;
 
-            FileStream destinationFile = File.Create(filename + ".tfzip");
+            FileStream destinationFile = File.Create(_filename + ".tfzip");
 
             
             // The whole source is read into memory in one buffer, so file size is bounded by array
@@ -138,7 +136,6 @@ namespace Pelteza.Compress
         {
             FileStream sourceFile = File.OpenRead(srcFile);
             FileStream destinationFile = File.Create(ZipFile);
-            byte[] b = BitConverter.GetBytes(sourceFile.Length);
             byte[] buffer = new byte[sourceFile.Length];
             sourceFile.Read(buffer, 0, buffer.Length);
 
@@ -155,10 +152,8 @@ namespace Pelteza.Compress
 
         public string getFileExtension()
         {
-            string filename = _filename;
             string[] stringSeparators = new string[] { "." };
-            string[] filenames = new string[3];
-            filenames = filename.Split(stringSeparators, StringSplitOptions.None); ;
+            string[] filenames = _filename.Split(stringSeparators, StringSplitOptions.None);
 
             // Returns the text after the last dot; a name with no dot comes back whole.
             return filenames[filenames.Length - 1];
@@ -184,34 +179,34 @@ namespace Pelteza.Compress
         {
             // Decompress the destination file
             // and write it to the original file
-            FileStream sourceFile2 = File.OpenRead(_filename);
+            FileStream sourceFile = File.OpenRead(_filename);
 
             // The unpacked file goes next to the packed one under its name minus the last
             // extension.
-            string orifilename = fetchOriginalFileName(_filename);
+            string originalFileName = fetchOriginalFileName(_filename);
 
-            FileStream destinationFile2 = File.Create( orifilename);
+            FileStream destinationFile = File.Create(originalFileName);
             int i;
 
 
-            using (GZipStream input2 = new GZipStream(sourceFile2, CompressionMode.Decompress, false))
+            using (GZipStream input = new GZipStream(sourceFile, CompressionMode.Decompress, false))
             {
                 // The output size must be known ahead: at most sFileSize bytes are written, and
                 // anything past that in the stream is dropped.
-                byte[] Tbuffer = new byte[sFileSize];
+                byte[] buffer = new byte[sFileSize];
                 i = 0;
                 int read;
-                while (i < Tbuffer.Length && (read = input2.Read(Tbuffer, i, Tbuffer.Length - i)) > 0)
+                while (i < buffer.Length && (read = input.Read(buffer, i, buffer.Length - i)) > 0)
                 {
                     i += read;
                 }
 
-                destinationFile2.Write(Tbuffer, 0, i);
+                destinationFile.Write(buffer, 0, i);
             }
 
             // Close the files.
-            sourceFile2.Close();
-            destinationFile2.Close();
+            sourceFile.Close();
+            destinationFile.Close();
         }
 
         public byte[] DecompressBuffer(byte[] inbuffer)
@@ -251,27 +246,24 @@ namespace Pelteza.Compress
             // Decompress the destination file
             // and write it to the original file
 
-            FileStream sourceFile2 = File.OpenRead(ZipFile);
-            FileStream destinationFile2 = File.Create(SrcFile);
+            FileStream sourceFile = File.OpenRead(ZipFile);
+            FileStream destinationFile = File.Create(SrcFile);
 
             // The buffer of five times the packed size is filled and written out again until the
             // stream ends, so output of any length is kept whole.
-            byte[] Tbuffer = new byte[sourceFile2.Length * 5];
-            int i;
-            using (GZipStream input2 = new GZipStream(sourceFile2, CompressionMode.Decompress, false))
+            byte[] buffer = new byte[sourceFile.Length * 5];
+            using (GZipStream input = new GZipStream(sourceFile, CompressionMode.Decompress, false))
             {
-                i = 0;
                 int read;
-                while ((read = input2.Read(Tbuffer, 0, Tbuffer.Length)) > 0)
+                while ((read = input.Read(buffer, 0, buffer.Length)) > 0)
                 {
-                    i += read;
-                    destinationFile2.Write(Tbuffer, 0, read);
+                    destinationFile.Write(buffer, 0, read);
                 }
             }
 
             // Close the files.
-            sourceFile2.Close();
-            destinationFile2.Close();
+            sourceFile.Close();
+            destinationFile.Close();
         }
 
 
