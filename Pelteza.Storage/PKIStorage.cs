@@ -106,12 +106,12 @@ namespace Pelteza.Storage
                 State = STORAGESTATE.INOPEN;
                 // initialize
                 _storage = new DataSet();
-                byte[] buffer1, buffer2, buffer3;
+                byte[] encrypted, xml, compressed;
 
                 // reading all file
                 try
                 {
-                    buffer1  = File.ReadAllBytes(storageFile);
+                    encrypted = File.ReadAllBytes(storageFile);
                 }
                 catch (Exception exp)
                 {
@@ -135,10 +135,10 @@ namespace Pelteza.Storage
                             // The pipeline runs in the reverse order of Save: decrypt, then
                             // decompress, then parse XML. Reordering either side makes saved files
                             // unreadable.
-                            buffer3 = Core.DecryptBytes(buffer1, password, enparams);
+                            compressed = Core.DecryptBytes(encrypted, password, enparams);
                             break;
                         default:
-                            buffer3 = Core.DecryptBytes(buffer1, password, enparams);
+                            compressed = Core.DecryptBytes(encrypted, password, enparams);
                             break;
                     }
                 }
@@ -151,9 +151,8 @@ namespace Pelteza.Storage
                 // decompress
                 try
                 {
-                    SECOMPRESS compress;
-                    compress = new SECOMPRESS();
-                    buffer2 = compress.DecompressBuffer(buffer3);
+                    SECOMPRESS compress = new SECOMPRESS();
+                    xml = compress.DecompressBuffer(compressed);
                 }
                 catch (Exception exp)
                 {
@@ -164,8 +163,7 @@ namespace Pelteza.Storage
                 // reading all xml structure
                 try
                 {
-                    Stream stream;
-                    stream = new MemoryStream(buffer2);
+                    Stream stream = new MemoryStream(xml);
                     _storage.ReadXml(stream);
                 }
                 catch (Exception exp)
@@ -240,21 +238,20 @@ namespace Pelteza.Storage
                 // saving
                 try
                 {
-                    byte[] buffer1, buffer2, buffer3;
+                    byte[] xml, compressed, encrypted;
                     
                     // store all DataSet to memopystream
                     MemoryStream stream = new MemoryStream();
                     // The order is XML, then compress, then encrypt, which is the exact reverse of
                     // Open.
                     _storage.WriteXml(stream);
-                    buffer1 = stream.ToArray();
+                    xml = stream.ToArray();
 
                     //compress
                     try
                     {
-                        SECOMPRESS compress;
-                        compress = new SECOMPRESS();
-                        buffer2 = compress.CompressBuffer(buffer1);
+                        SECOMPRESS compress = new SECOMPRESS();
+                        compressed = compress.CompressBuffer(xml);
                     }
                     catch (Exception exp)
                     {
@@ -271,10 +268,10 @@ namespace Pelteza.Storage
                         switch (encryptionMethod)
                         {
                             case 0:
-                                buffer3 = Core.EncryptBytes(buffer2, password, enparams);
+                                encrypted = Core.EncryptBytes(compressed, password, enparams);
                                 break;
                             default:
-                                buffer3 = Core.EncryptBytes(buffer2, password, enparams);
+                                encrypted = Core.EncryptBytes(compressed, password, enparams);
                                 break;
                         }
                     }
@@ -289,7 +286,7 @@ namespace Pelteza.Storage
                     try
                     {
                         // The target file is overwritten in place with the encrypted bytes.
-                        File.WriteAllBytes(storageFile, buffer3);
+                        File.WriteAllBytes(storageFile, encrypted);
                     } 
                     catch (Exception exp)
                     {
@@ -384,7 +381,7 @@ namespace Pelteza.Storage
                 // field at its default. new Version throws on an empty or malformed string.
                 try { StorageHeader.Version = new Version(row[Resource.RST_VER].ToString()); }
                 catch { }
-                StorageHeader.Comment = (row[Resource.RST_COMMENT].ToString());
+                StorageHeader.Comment = row[Resource.RST_COMMENT].ToString();
                 try { StorageHeader.CreateDate = Convert.ToDateTime(row[Resource.RST_DATE], _culture); }
                 catch { }
                 try { StorageHeader.ChangeDate = Convert.ToDateTime(row[Resource.RST_CHDATE], _culture); }
@@ -534,7 +531,7 @@ namespace Pelteza.Storage
                 row[Resource.RC_AUTOREG] = cert.Autoregistration.ToString();
                 row[Resource.RC_ISSUEDATE] = cert.IssueDate.ToString(_culture);
                 row[Resource.RC_EXPIREDATE] = cert.ExpireDate.ToString(_culture);
-                row[Resource.RC_TYPE] = cert.Type.ToString();
+                row[Resource.RC_TYPE] = cert.Type;
                 row[Resource.RC_GROUP] = cert.Group;
                 row[Resource.RC_DATE] = cert.CreateDate.ToString(_culture);
                 _storage.Tables[Resource.TBL_CERT].Rows.Add(row);
@@ -613,18 +610,18 @@ namespace Pelteza.Storage
                 _storage.Tables[Resource.TBL_PSW].Columns.Add(Resource.RPSW_DATE, typeof(string));
             }
 
-            foreach (PasswordInfo pairs in PasswordList)
+            foreach (PasswordInfo item in PasswordList)
             {
                 DataRow row = _storage.Tables[Resource.TBL_PSW].NewRow();
-                row[Resource.RPSW_URL] = pairs.Resource;
-                row[Resource.RPSW_ID] = pairs.Id;
-                row[Resource.RPSW_PSW] = pairs.Password;
-                row[Resource.RPSW_PHRASE] = pairs.Phrase;
-                row[Resource.RPSW_QUESTION] = pairs.Question;
-                row[Resource.RPSW_ANSWER] = pairs.Answer;
-                row[Resource.RPSW_COMMENT] = pairs.Comment;
-                row[Resource.RPSW_GROUP] = pairs.Group;
-                row[Resource.RPSW_DATE] = pairs.CreateDate.ToString(_culture);
+                row[Resource.RPSW_URL] = item.Resource;
+                row[Resource.RPSW_ID] = item.Id;
+                row[Resource.RPSW_PSW] = item.Password;
+                row[Resource.RPSW_PHRASE] = item.Phrase;
+                row[Resource.RPSW_QUESTION] = item.Question;
+                row[Resource.RPSW_ANSWER] = item.Answer;
+                row[Resource.RPSW_COMMENT] = item.Comment;
+                row[Resource.RPSW_GROUP] = item.Group;
+                row[Resource.RPSW_DATE] = item.CreateDate.ToString(_culture);
                 _storage.Tables[Resource.TBL_PSW].Rows.Add(row);
             }
             _storage.Tables[Resource.TBL_PSW].AcceptChanges();

@@ -55,18 +55,18 @@ namespace Pelteza.Storage  {
                 // under the .NET Framework's field names or else Mono's. The attributes belong to
                 // the type's cached descriptors; RecordProvider sets them again from each record
                 // whose properties are asked for, so every record shows its own state.
-                PropertyDescriptor isConfirm = TypeDescriptor.GetProperties(GetType())["ConfirmPassword"];
+                PropertyDescriptor confirmProperty = TypeDescriptor.GetProperties(GetType())["ConfirmPassword"];
 
-                ReadOnlyAttribute roIsReadonly = (ReadOnlyAttribute)isConfirm.Attributes[typeof(ReadOnlyAttribute)];
-                PasswordPropertyTextAttribute roIsPassword = (PasswordPropertyTextAttribute)isConfirm.Attributes[typeof(PasswordPropertyTextAttribute)];
+                ReadOnlyAttribute readOnlyAttribute = (ReadOnlyAttribute)confirmProperty.Attributes[typeof(ReadOnlyAttribute)];
+                PasswordPropertyTextAttribute passwordAttribute = (PasswordPropertyTextAttribute)confirmProperty.Attributes[typeof(PasswordPropertyTextAttribute)];
 
-                System.Reflection.FieldInfo fieldInfo = roIsReadonly.GetType().GetField("isReadOnly", System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Instance) ?? roIsReadonly.GetType().GetField("<IsReadOnly>k__BackingField", System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Instance);
-                System.Reflection.FieldInfo fieldInfo1 = roIsPassword.GetType().GetField("_password", System.Reflection.BindingFlags.NonPublic| System.Reflection.BindingFlags.Instance) ?? roIsPassword.GetType().GetField("<Password>k__BackingField", System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Instance);
+                System.Reflection.FieldInfo readOnlyField = readOnlyAttribute.GetType().GetField("isReadOnly", System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Instance) ?? readOnlyAttribute.GetType().GetField("<IsReadOnly>k__BackingField", System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Instance);
+                System.Reflection.FieldInfo passwordField = passwordAttribute.GetType().GetField("_password", System.Reflection.BindingFlags.NonPublic| System.Reflection.BindingFlags.Instance) ?? passwordAttribute.GetType().GetField("<Password>k__BackingField", System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Instance);
 
                 // "-" makes the field read-only and unmasked; any other value, such as "abc",
                 // makes it editable and masked.
-                fieldInfo.SetValue(roIsReadonly, (_confirmPassword== "-"?true:false));
-                fieldInfo1.SetValue(roIsPassword, (_confirmPassword != "-"? true : false));
+                readOnlyField.SetValue(readOnlyAttribute, _confirmPassword == "-");
+                passwordField.SetValue(passwordAttribute, _confirmPassword != "-");
               }
         }
 
@@ -132,10 +132,10 @@ namespace Pelteza.Storage  {
         {
             set
             {
-                PropertyDescriptor PwdField = TypeDescriptor.GetProperties(GetType())["Password"];
-                PasswordPropertyTextAttribute roIsPassword = (PasswordPropertyTextAttribute)PwdField.Attributes[typeof(PasswordPropertyTextAttribute)];
-                System.Reflection.FieldInfo fieldInfo1 = roIsPassword.GetType().GetField("_password", System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Instance) ?? roIsPassword.GetType().GetField("<Password>k__BackingField", System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Instance);
-                fieldInfo1.SetValue(roIsPassword, value);
+                PropertyDescriptor passwordProperty = TypeDescriptor.GetProperties(GetType())["Password"];
+                PasswordPropertyTextAttribute passwordAttribute = (PasswordPropertyTextAttribute)passwordProperty.Attributes[typeof(PasswordPropertyTextAttribute)];
+                System.Reflection.FieldInfo passwordField = passwordAttribute.GetType().GetField("_password", System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Instance) ?? passwordAttribute.GetType().GetField("<Password>k__BackingField", System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Instance);
+                passwordField.SetValue(passwordAttribute, value);
             }
         }
 
