@@ -82,11 +82,10 @@ namespace pkiStorage
 			// Main variable initialization
 			_workPath = Application.StartupPath;
 			_appName = _workPath + "\\" + Assembly.GetExecutingAssembly().GetName().Name + ".exe";
-			string fileVersion = Assembly.GetExecutingAssembly().GetName().Version.ToString();
-			Version ver1 = new Version(fileVersion);
-			_version = ver1.Major.ToString() + "." +
-					   ver1.Minor.ToString() + "." +
-					   ver1.Build.ToString();
+			Version version = Assembly.GetExecutingAssembly().GetName().Version;
+			_version = version.Major.ToString() + "." +
+					   version.Minor.ToString() + "." +
+					   version.Build.ToString();
 			this.Text = this.Text + " v." + _version;
 			_titleApp = this.Text;
 
@@ -183,8 +182,7 @@ namespace pkiStorage
 			saveFileDialog.Filter = Resources.FILE_FILTER_STORAGE;
 			if (saveFileDialog.ShowDialog() == DialogResult.OK)
 			{
-				string storageFile = saveFileDialog.FileName;
-				_storageFile = storageFile;
+				_storageFile = saveFileDialog.FileName;
 				CreateStorage(_storageFile);
 			}
 		}
@@ -199,8 +197,7 @@ namespace pkiStorage
 			openFileDialog.Filter = Resources.FILE_FILTER_STORAGE;
 			if (openFileDialog.ShowDialog() == DialogResult.OK)
 			{
-				string storageFile = openFileDialog.FileName;
-				_storageFile = storageFile;
+				_storageFile = openFileDialog.FileName;
 				LoadStorage(_storageFile);
 			}
 		}
@@ -480,7 +477,7 @@ namespace pkiStorage
 			_storageParams.PasswordTime = _st.passwordTime;
 			_storageParams.BackupMode   = (pkiStorageControl.BACKUPMODE)_st.backupMode;
 			// Backup folder
-			if ((String.IsNullOrEmpty(_st.backupFolder)) || ( _st.backupMode == 2)) { _st.backupFolder = GetBackupFolder(); }
+			if ((String.IsNullOrEmpty(_st.backupFolder)) || (_storageParams.BackupMode == pkiStorageControl.BACKUPMODE.DEFAULT)) { _st.backupFolder = GetBackupFolder(); }
 			_storageParams.BackupFolder = _st.backupFolder;
 			pkiStorageControl.Parameters = _storageParams;
 		}
@@ -506,7 +503,7 @@ namespace pkiStorage
 
 		private bool CheckUpdates()
 		{
-			Version _newVersion = null;
+			Version newVersion = null;
 			XmlDocument xmlDoc = new XmlDocument();
 			xmlDoc.XmlResolver = null;
 			try
@@ -522,7 +519,7 @@ namespace pkiStorage
 				{
 					// File version
 					XmlNode versionNode = xmlCurrent.SelectSingleNode("version");
-					if (versionNode != null) _newVersion = new Version(versionNode.LastChild.Value);
+					if (versionNode != null) newVersion = new Version(versionNode.LastChild.Value);
 
 					// Load update URL
 					XmlNode urlNode = xmlCurrent.SelectSingleNode("url");
@@ -540,7 +537,7 @@ namespace pkiStorage
 				}
 			}
 
-			if (Assembly.GetExecutingAssembly().GetName().Version.CompareTo(_newVersion) < 0)
+			if (Assembly.GetExecutingAssembly().GetName().Version.CompareTo(newVersion) < 0)
 			{
 				_update = true;
 				return true;
@@ -566,7 +563,7 @@ namespace pkiStorage
 					args.Append((_updateUrl ?? "").Replace("\"", ""));
 					args.Append(new char[] { '\"' });
 
-					prsUpdater.Arguments = String.Format("{0}", args);
+					prsUpdater.Arguments = args.ToString();
 					prsUpdater.UseShellExecute = false;
 					Process.Start(prsUpdater);
 
@@ -692,8 +689,7 @@ namespace pkiStorage
 		{
 			try
 			{
-				Uri ur = new Uri(url);
-				return DownloadCertificate(ur);
+				return DownloadCertificate(new Uri(url));
 			}
 			catch (Exception e)
 			{
@@ -787,12 +783,11 @@ namespace pkiStorage
 
 		private string CheckStatus()
 		{
-			string retStr = "";
 			DateTime dt = DateTime.Now;
 			if (_checkDate.ToShortDateString() != dt.ToShortDateString())
 			{
 				_checkDate = dt;
-				return retStr;
+				return "";
 			}
 			return "";
 		}
