@@ -353,16 +353,16 @@ namespace Pelteza.Certificates.Check
 			if (_chain == null) Init();
 			// Build returns false when the chain fails under the current policy; the reasons are
 			// read from ChainStatus below.
-			bool b = _chain.Build(cert);
+			bool valid = _chain.Build(cert);
 			// There is one string per chain status entry. A chain with no problems gives an empty
 			// array, not null. Each string is the X509ChainStatusFlags name, such as
 			// "NotTimeValid".
 			_status = new string[_chain.ChainStatus.Length];
 			for(int i = 0; i < _chain.ChainStatus.Length; i++)
 			{			
-				_status[i] = (_chain.ChainStatus[i].Status.ToString());
+				_status[i] = _chain.ChainStatus[i].Status.ToString();
 			}			
-			return b;
+			return valid;
 		}
 
 		private void SwitchAllFlags(bool State)

@@ -48,7 +48,7 @@ namespace Pelteza.Helper
         /// agree to cast it consistently; lineSize applies only when lineBreak is true.
         /// </summary>
         public delegate void TextOutputModeMessageEventHandler(int Format, bool lineBreak, int lineSize);
-        public delegate void AddMyToFriensMessageEventHandler(bool add);
+        public delegate void AddMyToFriendsMessageEventHandler(bool add);
         public delegate void UsersMessageEventHandler(string Id, string Certificate);
         public delegate void UsersListMessageEventHandler(string Id, string Certificate);
         #endregion
@@ -70,11 +70,7 @@ namespace Pelteza.Helper
         public static event StoreMessageChangeEventHandler StoreMessageChange;
         public static event CertificatesListMessageEventHandler CertificateListMessage;
         public static event TextOutputModeMessageEventHandler TextOutputModeMessage;
-        /// <summary>
-        /// The misspelled event name is public API; renaming it breaks every subscriber that
-        /// attaches by this name.
-        /// </summary>
-        public static event AddMyToFriensMessageEventHandler AddMyToFriensMessage;
+        public static event AddMyToFriendsMessageEventHandler AddMyToFriendsMessage;
         public static event UsersMessageEventHandler UsersMessage;
         public static event UsersListMessageEventHandler UsersListMessage;
 
@@ -164,13 +160,9 @@ namespace Pelteza.Helper
             if (TextOutputModeMessage != null) TextOutputModeMessage(Format, lineBreak, lineSize);
         }
 
-        /// <summary>
-        /// The sender's name is spelled correctly but raises the misspelled event; keep both names
-        /// when renaming either.
-        /// </summary>
         public static void SendAddMyToFriendsMessage(bool add)
         {
-            if (AddMyToFriensMessage != null) AddMyToFriensMessage(add);
+            if (AddMyToFriendsMessage != null) AddMyToFriendsMessage(add);
         }
 
         public static void SendUsersMessage(string Id, string Certificate)

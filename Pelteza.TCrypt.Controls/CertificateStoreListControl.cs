@@ -151,17 +151,17 @@ namespace Pelteza.TCrypt.Controls
 
             try
             {
-                X509Certificate2Collection collection = new X509Certificate2Collection();
+                X509Certificate2Collection personalCertificates;
                 if (this.StoreType == Pelteza.Helper.Store.STORETYPE.LOCALMACHINE)
                 {
-                    collection = StoreHelper.StoreGetCertificates(new X509Store(StoreName.My, StoreLocation.LocalMachine));
+                    personalCertificates = StoreHelper.StoreGetCertificates(new X509Store(StoreName.My, StoreLocation.LocalMachine));
                 }
                 else
                 {
-                    collection = StoreHelper.StoreGetCertificates(new X509Store(StoreName.My, StoreLocation.CurrentUser));
+                    personalCertificates = StoreHelper.StoreGetCertificates(new X509Store(StoreName.My, StoreLocation.CurrentUser));
                 }
 
-                foreach (X509Certificate2 cert in collection)
+                foreach (X509Certificate2 cert in personalCertificates)
                 {
                     // Only certificates that pass the decrypt check are listed as personal. The
                     // other-people list shows every certificate.
@@ -180,17 +180,17 @@ namespace Pelteza.TCrypt.Controls
                     }
                 }
 
-                X509Certificate2Collection collection2 = new X509Certificate2Collection();
+                X509Certificate2Collection otherCertificates;
                 if (this.StoreType == Pelteza.Helper.Store.STORETYPE.LOCALMACHINE)
                 {
-                    collection2 = StoreHelper.StoreGetCertificates(new X509Store(StoreName.AddressBook, StoreLocation.LocalMachine));
+                    otherCertificates = StoreHelper.StoreGetCertificates(new X509Store(StoreName.AddressBook, StoreLocation.LocalMachine));
                 }
                 else
                 {
-                    collection2 = StoreHelper.StoreGetCertificates(new X509Store(StoreName.AddressBook, StoreLocation.CurrentUser));
+                    otherCertificates = StoreHelper.StoreGetCertificates(new X509Store(StoreName.AddressBook, StoreLocation.CurrentUser));
                 }
 
-                foreach (X509Certificate2 cert in collection2)
+                foreach (X509Certificate2 cert in otherCertificates)
                 {
                     ListViewItem lvi = new ListViewItem();
 
@@ -515,10 +515,10 @@ namespace Pelteza.TCrypt.Controls
                         // no certificate are skipped.
                         foreach (string fileName in fileList)
                         {
-                            X509Certificate2 cert1 = CertificateHelper.CertificateImportFromFile(fileName);
-                            if (cert1 != null)
+                            X509Certificate2 cert = CertificateHelper.CertificateImportFromFile(fileName);
+                            if (cert != null)
                             {
-                                StoreHelper.StoreSaveCertificateInAddressBook(cert1);
+                                StoreHelper.StoreSaveCertificateInAddressBook(cert);
                             }
                         }
                         break;
