@@ -11,7 +11,7 @@ using Xunit;
 namespace Security.Tests
 {
     /// <summary>
-    /// Part 007: the vault's main control, driven as mainForm drives it.
+    /// Pelteza.Controls: the vault's main control, driven as mainForm drives it.
     /// </summary>
     public class ControlTests : IDisposable
     {

@@ -13,7 +13,8 @@ using Xunit;
 namespace Security.Tests
 {
     /// <summary>
-    /// Parts 001, 002, 003, 005 and 006.
+    /// The libraries Pelteza.Certificates.Check, Pelteza.TCrypt.Controls, Pelteza.Helper,
+    /// Pelteza.Certificates.Helper and Pelteza.Compress.
     /// </summary>
     public class HelperTests
     {

@@ -11,7 +11,7 @@ using Xunit;
 namespace Security.Tests
 {
     /// <summary>
-    /// Part 004: the program's main form, shown as the program shows it.
+    /// pkiStorage: the program's main form, shown as the program shows it.
     /// </summary>
     public class ProgramTests : IDisposable
     {

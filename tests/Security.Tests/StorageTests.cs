@@ -12,7 +12,7 @@ using Xunit;
 namespace Security.Tests
 {
     /// <summary>
-    /// Parts 008 and 009: the vault file.
+    /// Pelteza.Cryptography and Pelteza.Storage: the vault file.
     /// </summary>
     public class StorageTests
     {
