@@ -926,14 +926,9 @@ namespace pkiStorage
 					else { regKey.DeleteValue(Resources.AUTOKEY); }
 				}
 				catch { }
-				if (disposing && (components != null)) { components.Dispose(); }
-				base.Dispose(disposing);
 			}
-			else
-			{
-				if (disposing && (components != null)) { components.Dispose(); }
-				base.Dispose(disposing);
-			}
+			if (disposing && (components != null)) { components.Dispose(); }
+			base.Dispose(disposing);
 		}
 
 		#endregion
