@@ -326,6 +326,9 @@ namespace pkiStorage
 		/// <param name="e"></param>
 		private void itemOptions_Click(object sender, EventArgs e)
 		{
+			// The files opened and saved since the start, which OK hands back to the storage control
+			_st.lastOpened = pkiStorageControl.Parameters.LastOpened;
+			_st.lastSaved  = pkiStorageControl.Parameters.LastSaved;
 			optionsForm opts = new optionsForm();
 			if (opts.ShowDialog() == DialogResult.OK)
 			{

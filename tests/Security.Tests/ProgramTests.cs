@@ -175,7 +175,7 @@ namespace Security.Tests
 
         /// <summary>
         /// With fresh settings a save copies the old file into the Backup folder, also after
-        /// Options was cancelled once and then confirmed.
+        /// Options was cancelled once and then confirmed; Options keeps the file saved last.
         /// </summary>
         [Fact]
         public void SaveCopiesTheOldFileIntoTheBackupFolder()
@@ -185,12 +185,15 @@ namespace Security.Tests
             mainForm._st.Save();
             _form.Show();
             TestData.AnswerPassword("vault password");
-            Call("CreateStorage", Path.Combine(TestData.NewFolder(), "vault.pkist"));
+            string file = Path.Combine(TestData.NewFolder(), "vault.pkist");
+            Call("CreateStorage", file);
+            Get<ToolStripMenuItem>("itemFileSave").PerformClick();
             foreach (string button in new[] { "btnCancel", "btnOK" })
             {
                 TestData.Answer<optionsForm>(form => ((Button)form.Controls.Find(button, true)[0]).PerformClick());
                 Get<ToolStripMenuItem>("itemOptions").PerformClick();
             }
+            Assert.Equal(file, Control().Parameters.LastSaved);
             string backups = mainForm.GetBackupFolder();
             foreach (string old in Directory.GetFiles(backups, "vault_*")) File.Delete(old);
             Get<ToolStripMenuItem>("itemFileSave").PerformClick();
