@@ -197,8 +197,7 @@ namespace pkiStorage
 			openFileDialog.Filter = Resources.FILE_FILTER_STORAGE;
 			if (openFileDialog.ShowDialog() == DialogResult.OK)
 			{
-				_storageFile = openFileDialog.FileName;
-				LoadStorage(_storageFile);
+				LoadStorage(openFileDialog.FileName);
 			}
 		}
 		
@@ -643,7 +642,7 @@ namespace pkiStorage
 			try
 			{
 				pkiStorageControl.Open(storageFile, true);
-				if (pkiStorageControl.StorageHeader.Name != null)
+				if ((pkiStorageControl.StorageHeader.Name != null) && (pkiStorageControl.StorageFile == storageFile))
 				{
 					this.Text = _titleApp + "  - " + pkiStorageControl.StorageHeader.Name + " - " + storageFile;
 					_storageFile = storageFile;

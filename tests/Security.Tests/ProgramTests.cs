@@ -104,7 +104,7 @@ namespace Security.Tests
         }
 
         [Fact]
-        public void DroppedStorageFileOpensWithItsPassword()
+        public void DroppedStorageFileOpensWithItsPasswordAndACancelledOpenChangesNothing()
         {
             _form.Show();
             TestData.AnswerPassword("vault password");
@@ -120,6 +120,14 @@ namespace Security.Tests
             typeof(mainForm).GetMethod("mainForm_DragDrop", BindingFlags.NonPublic | BindingFlags.Instance).Invoke(_form, new object[] { _form, drag });
             Assert.Equal(PKIStorage.STORAGESTATE.OPENED, Control().State);
             Assert.Equal(file, Control().StorageFile);
+
+            string title = _form.Text;
+            File.Copy(file, file + ".pkist");
+            TestData.AnswerOpenFile(file + ".pkist");
+            TestData.AnswerPassword(null);
+            Get<ToolStripMenuItem>("itemFileOpen").PerformClick();
+            Assert.Equal(title, _form.Text);
+            Assert.Equal(file, mainForm._storageFile);
         }
 
         [Fact]
