@@ -124,6 +124,8 @@ namespace Pelteza.Controls
             SecureString password = askPassword ? AskPassword(false) : _password;
             if (password == null) return;
             if (_storage.State == PKIStorage.STORAGESTATE.OPENED) Close();
+            // Named before the storage reports OPENED, as the host then reads StorageFile
+            StorageFile = file;
             try
             {
                 _storage.Open(file, password, (int)Parameters.EncryptionMode);
@@ -135,7 +137,6 @@ namespace Pelteza.Controls
                 throw;
             }
             _password = password;
-            StorageFile = file;
             Parameters.LastOpened = file;
             foreach (AutoregistryInfo item in _storage.AutoregistryList)
             {
@@ -173,9 +174,9 @@ namespace Pelteza.Controls
             {
                 File.Copy(file, Path.Combine(Parameters.BackupFolder, Path.GetFileNameWithoutExtension(file) + DateTime.Now.ToString("_yyyyMMdd_HHmmss") + Path.GetExtension(file)), true);
             }
+            StorageFile = file;
             _storage.Save(file, password, (int)Parameters.EncryptionMode);
             _password = password;
-            StorageFile = file;
             Parameters.LastSaved = file;
             Changed = false;
             StorageControlMessages.SendStorageTray(MSG_SAVED, TITLE);

@@ -130,6 +130,30 @@ namespace Security.Tests
             Assert.Equal(file, mainForm._storageFile);
         }
 
+        /// <summary>
+        /// Save writes the storage that the start reopened (LoadMode SAVED), and after Save As the
+        /// file saved as.
+        /// </summary>
+        [Fact]
+        public void SaveWritesTheFileReopenedAtStartOrSavedAs()
+        {
+            string file = Path.Combine(TestData.NewFolder(), "last.pkist");
+            TestData.AnswerPassword("vault password");
+            Control().Create(file);
+            mainForm._st.loadMode = 0;
+            mainForm._st.lastSaved = file;
+            mainForm._st.Save();
+            TestData.AnswerPassword("vault password");
+            _form.Show();
+            Assert.Equal(file, mainForm._storageFile);
+
+            string copy = file.Replace("last", "copy");
+            TestData.AnswerOpenFile(copy, "Save");
+            TestData.AnswerPassword("new password");
+            Get<ToolStripMenuItem>("itemFileSaveAs").PerformClick();
+            Assert.Equal(copy, mainForm._storageFile);
+        }
+
         [Fact]
         public void SaveAsCancelledKeepsTheChanges()
         {

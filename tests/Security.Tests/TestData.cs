@@ -110,14 +110,15 @@ namespace Security.Tests
         }
 
         /// <summary>
-        /// When the open file dialog opens, types the file's path in its name box and presses Open.
+        /// When the open (or save) file dialog opens, types the file's path in its name box and
+        /// presses Open (or Save).
         /// </summary>
-        public static Timer AnswerOpenFile(string file)
+        public static Timer AnswerOpenFile(string file, string button = "Open")
         {
             return Answer<Form>(form =>
             {
                 All(form).OfType<ComboBox>().First(c => c.DropDownStyle == ComboBoxStyle.DropDown && c.GetType() == typeof(ComboBox)).Text = file;
-                All(form).OfType<Button>().First(b => b.Text == "Open").PerformClick();
+                All(form).OfType<Button>().First(b => b.Text == button).PerformClick();
             }, form => form.GetType().Name == "DialogForm");
         }
 
